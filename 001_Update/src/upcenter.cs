@@ -168,7 +168,7 @@ namespace Update
 			{//没有更新的版本，则不显示更新
 				isup = false;
 			}
-			if (isup == true && isNull(Conn) == false)
+			if (isup == true && isNull(Conns) == false)
 			{
 				if (MessageBox.Show("更新程序已准备好！确定现在更新吗？更新程序需要关闭当前程序！", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
 				{
@@ -209,7 +209,7 @@ namespace Update
 											continue;
 										}
 										//执行此命令
-										using (SqlConnection sqlConn = new SqlConnection(Conn))
+										using (SqlConnection sqlConn = new SqlConnection(Conns))
 										{
 											sqlConn.Open();
 											SqlCommand myCmd = new SqlCommand(strSql, sqlConn);
