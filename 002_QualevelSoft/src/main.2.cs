@@ -71,7 +71,7 @@ namespace Qualevel.Soft
                         MessageBox.Show("数据库连接失败！当前软件无法更新数据！但是可作为单机版使用！");
                     ToolS5.Text = System.DateTime.Now.ToString("yyyy年MM月dd日 星期ddd");
                     timer1.Tick += timer1_Tick;
-                    timer1.Start();
+                    Invoke(new MethodInvoker(timer1.Start));
                     // 3 * 60 * 1000 = 180,000 ms. ThreadTick first runs three minutes from now and
                     // then every three minutes on a thread-pool thread.
                     ThreadTimer = new System.Threading.Timer(new System.Threading.TimerCallback(ThreadTick), this, 3 * 60 * 1000, 3 * 60 * 1000);
@@ -102,7 +102,7 @@ namespace Qualevel.Soft
                         Xmldata.SaveXml(strHistory);
                         ToolS5.Text = System.DateTime.Now.ToString("yyyy年MM月dd日 星期ddd");
                         timer1.Tick += timer1_Tick;
-                        timer1.Start();
+                        Invoke(new MethodInvoker(timer1.Start));
                         ThreadTimer = new System.Threading.Timer(new System.Threading.TimerCallback(ThreadTick), this, 3 * 60 * 1000, 3 * 60 * 1000);
                     }
                     else
@@ -127,7 +127,7 @@ namespace Qualevel.Soft
         {
             // timer1 stays stopped for the whole sync and starts again at the end, so the UI tick
             // does not run during the merge.
-            timer1.Stop();
+            Invoke(new MethodInvoker(timer1.Stop));
             if (!Utils.isNull(Utils.conn))
             {
                 Utils.SqlConn = Utils.conn;
@@ -196,7 +196,7 @@ namespace Qualevel.Soft
                     Utils.ismodi = false;
                 }
                 // Records in the file are separated by "[logdate]", with comma-separated fields.
-                // Records with fewer than four fields, or whose second field does not decrypt to a
+                // Records with fewer than four fields, or whose first field does not decrypt to a
                 // date, are skipped.
                 if (Utils.FileExists(Utils.SoftPath + @"\Users\All Users\logdate.db"))
                 {
@@ -206,7 +206,7 @@ namespace Qualevel.Soft
                     foreach (string ss in Utils.SplitString(logstr, "[logdate]"))
                     {
                         string[] arr = Utils.SplitString(ss, ",");
-                        if (arr.Length >= 4 && Utils.isdate(Utils.Decrypt(arr[1])))
+                        if (arr.Length >= 4 && Utils.isdate(Utils.Decrypt(arr[0])))
                         {
                             string inserts = "Insert Into [" + Utils.prefix + "trends] ([trends_times],[trends_backtime],[trends_userid],[trends_stores],[trends_filmer],[trends_types])values(@times,@backtime,@userid,@stores,@filmer,0)";
                             SqlCommand cmd = new SqlCommand(inserts, nconn);
@@ -235,7 +235,7 @@ namespace Qualevel.Soft
                 }
 
             }
-            timer1.Start();
+            Invoke(new MethodInvoker(timer1.Start));
         }
 
         private void timer1_Tick(object sender, EventArgs e)
