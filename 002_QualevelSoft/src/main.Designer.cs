@@ -7,7 +7,7 @@ using Qualevel.Soft.Properties;
 
 namespace Qualevel.Soft
 {
-    public partial class main
+    public partial class main : IMessageFilter
     {
         FormUi fu = new FormUi();
         ToolMenu TM = new ToolMenu();
@@ -30,6 +30,8 @@ namespace Qualevel.Soft
         private void main_Load(object sender, EventArgs e)
         {
             MyPar = this;
+            Utils.Lastime = Utils.GetDateTime();
+            Application.AddMessageFilter(this);
             interf();
             if (!issetup())
             {
@@ -37,7 +39,8 @@ namespace Qualevel.Soft
                 reg.Show();
                 return;
             }
-            myThread = new System.Threading.Thread(CreateThread);
+            // The online flag is known before login reads it; ThreadTick refreshes it later.
+            myThread = new System.Threading.Thread(delegate () { Utils.SqlConn = Utils.conn; CreateThread(); });
             myThread.IsBackground = true;
             myThread.Start();
             login log = new login();
@@ -46,13 +49,13 @@ namespace Qualevel.Soft
         }
 
         /// <summary>
-        /// Every user action on the window counts as activity for the idle timeout.
+        /// Every click or key press in the program counts as activity for the idle timeout.
         /// </summary>
-        protected override void WndProc(ref Message m)
+        public bool PreFilterMessage(ref Message m)
         {
             if (m.Msg == 0x0201 || m.Msg == 0x0100)
                 Utils.Lastime = Utils.GetDateTime();
-            base.WndProc(ref m);
+            return false;
         }
 
         private void InitializeComponent()
