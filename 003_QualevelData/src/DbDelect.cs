@@ -259,7 +259,7 @@ namespace Qualevel.Data
 				|| (Utils.Module==20 && Struser.strperm.trendsdel) || (Utils.Module==21 && Struser.strperm.summarsdel)
 				|| (Utils.Module==22 && Struser.strperm.announdel) || (Utils.Module==23 && Struser.strperm.talentdel)
 				|| (Utils.Module==24 && Struser.strperm.linkerdel) || (Utils.Module==25 && Struser.strperm.guestsdel)
-				|| (Utils.Module==28 && Struser.strperm.blackldel))//文章
+				|| (Utils.Module==29 && Struser.strperm.blackldel))//文章
 			{
 				Delrow(Strtext.listing,artid);
 				return true;
@@ -311,7 +311,7 @@ namespace Qualevel.Data
 					return false;
 				}
 			}
-			else if(Utils.Module==26 && Struser.strperm.citydel)//城市管理
+			else if(Utils.Module==27 && Struser.strperm.citydel)//城市管理
 			{
 				if(Xmldata.XmlNumber("houser","([house_type]=0 or [house_type]=3) and [house_city]="+artid)>0 || Xmldata.XmlNumber("retail","([retail_type]=0 or [retail_type]=3) and [retail_city]="+artid)>0 || Xmldata.XmlNumber("custom","[custom_city]="+artid)>0 || Xmldata.XmlNumber("stores","[stores_city]="+artid)>0  || Xmldata.XmlNumber("admins","([myadm_state]=3 or [myadm_state]=0) and [myadm_city]="+artid)>0 || Xmldata.XmlNumber("cityes","")<=2)
 				{
@@ -323,7 +323,7 @@ namespace Qualevel.Data
 					return true;
 				}
 			}
-			else if(Utils.Module==27 && Struser.strperm.organidel && Xmldata.XmlNumber("admins","([myadm_state]=3 or [myadm_state]=0) and [myadm_position]="+artid)>0 && Xmldata.XmlNumber("organi","[organi_level]="+artid)>0)//组织管理管理
+			else if(Utils.Module==28 && Struser.strperm.organidel && Xmldata.XmlNumber("admins","([myadm_state]=3 or [myadm_state]=0) and [myadm_position]="+artid)>0 && Xmldata.XmlNumber("organi","[organi_level]="+artid)>0)//组织管理管理
 			{
 				Delrow(Strtext.listing,artid);
 				return true;

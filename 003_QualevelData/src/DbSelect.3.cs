@@ -8,7 +8,7 @@ namespace Qualevel.Data
     /// <summary>
     /// 系统查询数据操作类
     /// </summary>
-    public class DbSelect
+    public partial class DbSelect
     {
         #region 信息发布系统数据操作
 
