@@ -301,8 +301,8 @@ namespace Qualevel.Soft
                 // appears only when neither id is above 0.
                 if (int.Parse(sdr["summar_comusera"].ToString()) <= 0 && int.Parse(sdr["summar_comuserb"].ToString()) <= 0)
                 {
-                    // The red "无人点评" label opens the same modi handler as 查看.
-                    sdsTableLayoutPanel.Controls.Add(fu.redlabel("无人点评", 120, 22, new MouseEventHandler(modi)), 4, rowsd);
+                    // The red "无人点评" label carries the row id like 查看, so modi opens this summary.
+                    sdsTableLayoutPanel.Controls.Add(fu.redlabel("无人点评", sdr["id"].ToString(), 120, 22, new MouseEventHandler(modi)), 4, rowsd);
                 }
                 else
                 {

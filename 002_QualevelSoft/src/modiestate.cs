@@ -25,7 +25,7 @@ namespace Qualevel.Soft
 	public class modiestate : System.Windows.Forms.Form
 	{
 		private System.ComponentModel.IContainer components;
-		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
+		protected System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;
@@ -42,8 +42,8 @@ namespace Qualevel.Soft
 		String name = "";
 		String address = "";
 		String devel = "";
-		String pronat = "";
-		String structu = "";
+		protected String pronat = "";
+		protected String structu = "";
 		String conarea = "";
 		String landarea = "";
 		String setsarea = "";
@@ -56,7 +56,7 @@ namespace Qualevel.Soft
 		String bus = "";
 		String Parking = "";
 		String surrou = "";
-		String proadm = "";
+		protected String proadm = "";
 		String proadmcom = "";
 		String tel = "";
 
@@ -66,17 +66,17 @@ namespace Qualevel.Soft
 		int holds = 0;
 		int bankass = 0;
 		int Taxguide = 0;
-		int secid = 0;
+		protected int secid = 0;
 		/// <summary>
 		/// These start from the logged-in user but are overwritten from the record in Form_Load.
 		/// </summary>
-		int stores = Struser.userinfo.stores;
-		int filmer = Struser.userinfo.filmer;
+		protected int stores = Struser.userinfo.stores;
+		protected int filmer = Struser.userinfo.filmer;
 		int city = Struser.userinfo.city;
-		int being = 0;
+		protected int being = 0;
 		int rec = 0;
-		int dis = 0;
-		int nearby = 0;
+		protected int dis = 0;
+		protected int nearby = 0;
 
 		bool yh = false;
 		bool cs = false;
@@ -227,7 +227,7 @@ namespace Qualevel.Soft
 			this.ResumeLayout(false);
 
 		}
-		void Form_Load(object sender, System.EventArgs e)
+		protected virtual void Form_Load(object sender, System.EventArgs e)
 		{
 
 			// The record is chosen by Utils.Module and Utils.artid. If no row is found, the form
@@ -369,7 +369,7 @@ namespace Qualevel.Soft
 		/// Types 0 to 9 build the edit rows, 10 to 14 fill the popup panel, and any other value
 		/// gives save and cancel.
 		/// </summary>
-		TableLayoutPanel AddTable(int types)
+		protected TableLayoutPanel AddTable(int types)
 		{
 			TableLayoutPanel table = new TableLayoutPanel();
 			table.Width = 791;
@@ -769,7 +769,7 @@ namespace Qualevel.Soft
 				rec = Utils.Maths(((ComValue)((ComboBox)sender).SelectedItem).selectValue);
 			}
 		}
-		void subClick(object sender,EventArgs e)
+		protected virtual void subClick(object sender,EventArgs e)
 		{
 			
 			string ss = "";
@@ -860,7 +860,7 @@ namespace Qualevel.Soft
 			}
 			MessageBox.Show("城市、片区、路段、门店不能为空！或者您的权限不足！");
 		}
-		void xqClick(object sender,EventArgs e)
+		protected void xqClick(object sender,EventArgs e)
 		{
 			tableLayoutPanel2.Visible = true;
 			tableLayoutPanel2.Controls.Clear();
@@ -872,7 +872,7 @@ namespace Qualevel.Soft
 		/// <summary>
 		/// The main window's panels and current page are restored before this form disposes itself.
 		/// </summary>
-		void retClick(object sender,EventArgs e)
+		protected void retClick(object sender,EventArgs e)
 		{
 			
 			main.MyPar.tableLayoutPanel1.Visible = true;

@@ -20,16 +20,16 @@ namespace Qualevel.Soft
 			TableLayoutPanel tableLayoutPanel1;
 			private System.ComponentModel.IContainer components;
 			AddControl MyAdd = new AddControl();
-			private string title="";
-			private string address="";
-			private string image="";
-			private int type;
+			protected string title="";
+			protected string address="";
+			protected string image="";
+			protected int type;
 			public modilinker()
 			{
 				InitializeComponent();
 			}
 			#region 页面载入
-			private void Form_Load(object sender, System.EventArgs e)
+			protected virtual bool Record(object sender, System.EventArgs e)
 			{
 				DataTable dt=Dataoper.IdTable(24,WebSite.Curid);
 				if(dt.Rows.Count<=0)
@@ -37,7 +37,7 @@ namespace Qualevel.Soft
 					MessageBox.Show("您需要查看的信息不存在!");
 					// When the record is missing, no rows are built and the form stays open with
 					// only its empty panel.
-					return;
+					return false;
 				}
 				DataRowView dv=dt.DefaultView[0];
 				title=dv["link_title"].ToString();
@@ -45,7 +45,11 @@ namespace Qualevel.Soft
 				image=dv["link_image"].ToString();
 				// int.Parse throws if link_type is empty or not a number.
 				type=int.Parse(dv["link_type"].ToString());
-
+				return true;
+			}
+			private void Form_Load(object sender, System.EventArgs e)
+			{
+				if(!Record(sender,e)) return;
 				this.AcceptButton=MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(this.retClick));
 				tableLayoutPanel1.Controls.Add(AddTable(0),0,0);
 				int rowcount=1;
@@ -153,9 +157,9 @@ namespace Qualevel.Soft
 				address=MyAdd.Request("address",tableLayoutPanel1);		
 				image=MyAdd.Request("image",tableLayoutPanel1);		
 				//判断用户是否有编辑权限
-				if(!Utils.isNull(title) && !Utils.isNull(address) && Struser.strperm.linkermodi && Struser.userinfo.state==3)
+				if(!Utils.isNull(title) && !Utils.isNull(address) && Allowed() && Struser.userinfo.state==3)
 				{
-					bool booldel=DbUpdate.updatelinker(title,address,image,type,WebSite.Curid);
+					bool booldel=Save();
 					if(!booldel)
 					{
 						MessageBox.Show("保存友链失败！请检查服务器状态！");
@@ -170,6 +174,8 @@ namespace Qualevel.Soft
 					MessageBox.Show("城市、片区、路段、门店不能为空！或者您的权限不足！");
 				}
 			}	
+			protected virtual bool Allowed(){ return Struser.strperm.linkermodi; }
+			protected virtual bool Save(){ return DbUpdate.updatelinker(title,address,image,type,WebSite.Curid); }
 			/// <summary>
 			/// Shows the list panels again and reloads the current page before this form is
 			/// removed.

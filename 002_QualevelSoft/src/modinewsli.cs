@@ -21,9 +21,9 @@ namespace Qualevel.Soft
 			TableLayoutPanel tableLayoutPanel1;
 			private System.ComponentModel.IContainer components;
 			AddControl MyAdd = new AddControl();
-			private string name="";
-			private string Keyword="";
-			private string Descript="";
+			protected string name="";
+			protected string Keyword="";
+			protected string Descript="";
 			private int userid;
 			public modinewsli()
 			{
@@ -34,7 +34,7 @@ namespace Qualevel.Soft
 			/// Builds the rows only after the record is found, because every text box is seeded
 			/// from the loaded fields.
 			/// </summary>
-			private void Form_Load(object sender, System.EventArgs e)
+			protected virtual bool Record(object sender, System.EventArgs e)
 			{
 				DataTable dt=Dataoper.IdTable(11,WebSite.Curid);
 				if(dt.Rows.Count<=0)
@@ -43,7 +43,7 @@ namespace Qualevel.Soft
 					// A missing record goes straight back to the list instead of leaving an empty
 					// form open.
 					retClick(sender,e);
-					return;
+					return false;
 				}
 				DataRowView dv=dt.DefaultView[0];
 				name=dv["newsli_name"].ToString();
@@ -52,7 +52,11 @@ namespace Qualevel.Soft
 				// int.Parse throws if the column is empty or not a number; a DBNull value becomes
 				// an empty string through ToString.
 				userid=int.Parse(dv["newsli_userid"].ToString());
-
+				return true;
+			}
+			private void Form_Load(object sender, System.EventArgs e)
+			{
+				if(!Record(sender,e)) return;
 				this.AcceptButton=MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(this.retClick));
 				// Row 0 uses the 35 row style that InitializeComponent already added, so each
 				// later row adds its style before its control.
@@ -144,10 +148,10 @@ namespace Qualevel.Soft
 				Keyword=MyAdd.Request("Keyword",tableLayoutPanel1);		
 				Descript=MyAdd.Request("Descript",tableLayoutPanel1);		
 				//判断用户是否有编辑权限
-				if(!Utils.isNull(name) && Struser.strperm.newslimodi && Struser.userinfo.state==3)
+				if(!Utils.isNull(name) && Allowed() && Struser.userinfo.state==3)
 				{
 					// userid goes back exactly as it was loaded; this form never changes it.
-					bool booldel=DbUpdate.updatenewsli(name,Keyword,Descript,userid,WebSite.Curid);
+					bool booldel=Save();
 					if(!booldel)
 					{
 						MessageBox.Show("保存新闻类别失败！请检查服务器状态！");
@@ -162,6 +166,8 @@ namespace Qualevel.Soft
 					MessageBox.Show("类别名称都不能为空，或者你没有权限修改此模块内容！");
 				}
 			}	
+			protected virtual bool Allowed(){ return Struser.strperm.newslimodi; }
+			protected virtual bool Save(){ return DbUpdate.updatenewsli(name,Keyword,Descript,userid,WebSite.Curid); }
 			/// <summary>
 			/// Shows the list panels again and reloads the current page before this form is
 			/// removed.

@@ -16,16 +16,16 @@ namespace Qualevel.Soft
 	public class moditalent : Form
 	{
 		private AddControl MyAdd = new AddControl();
-		private string name = "";
-		private string treat = "";
+		protected string name = "";
+		protected string treat = "";
 		/// <summary>
 		/// gender and educat change only through MyComboBox. subClick never reads them back from
 		/// their text boxes.
 		/// </summary>
-		private string gender = "";
-		private string educat = "";
-		private string requests = "";
-		private string number = "";
+		protected string gender = "";
+		protected string educat = "";
+		protected string requests = "";
+		protected string number = "";
 		private IContainer components;
 
 		private TableLayoutPanel tableLayoutPanel1;
@@ -47,7 +47,7 @@ namespace Qualevel.Soft
 
 
 		#region 窗口加载 创建系统界面Form_Load
-		private void Form_Load(object sender, EventArgs e)
+		protected virtual bool Record(object sender, EventArgs e)
 		{
 			// If no record is found, the form closes before any control is built.
 			DataTable dt = Dataoper.IdTable(23, WebSite.Curid);
@@ -57,7 +57,7 @@ namespace Qualevel.Soft
 				retClick(sender, e);
 				// This return is required because retClick has already cleared, disposed and
 				// closed the form.
-				return;
+				return false;
 			}
 			//创建控件窗口
 			DataRowView rowView = dt.DefaultView[0];
@@ -67,6 +67,11 @@ namespace Qualevel.Soft
 			educat = rowView["talent_educat"].ToString();
 			requests = rowView["talent_request"].ToString();
 			number = rowView["talent_number"].ToString();
+			return true;
+		}
+		private void Form_Load(object sender, EventArgs e)
+		{
+			if (!Record(sender, e)) return;
 
 			//回车默认动作按钮
 
@@ -215,11 +220,11 @@ namespace Qualevel.Soft
 			treat = MyAdd.Request("treat", this.tableLayoutPanel1);
 			number = MyAdd.Request("number", this.tableLayoutPanel1);
 
-			// Name and headcount must be non-empty, and the user needs talentmodi and state 3. Pay
+			// Name and headcount must be non-empty, and the user needs Allowed() (talentmodi here) and state 3. Pay
 			// and requirements may be empty.
-			if (!Utils.isNull(name) && !Utils.isNull(number) && Struser.strperm.talentmodi && Struser.userinfo.state == 3)
+			if (!Utils.isNull(name) && !Utils.isNull(number) && Allowed() && Struser.userinfo.state == 3)
 			{
-				bool isMe = DbUpdate.updatetalent(name, treat, gender, educat, requests, number, WebSite.Curid);
+				bool isMe = Save();
 				if (!isMe)
 				{
 					// On failure the form stays open, so the entered values are kept.
@@ -234,6 +239,8 @@ namespace Qualevel.Soft
 				MessageBox.Show("所以字段都不能为空，或者你没有权限添加此模块内容！");
 			}
 		}
+		protected virtual bool Allowed() { return Struser.strperm.talentmodi; }
+		protected virtual bool Save() { return DbUpdate.updatetalent(name, treat, gender, educat, requests, number, WebSite.Curid); }
 		#endregion
 
 		#region 按钮事件 retClick

@@ -194,6 +194,7 @@ namespace Qualevel.Soft
                     MessageBox.Show("至少保留一个常用网站!");
                 }
             }
+            ConMenu.Sitetable = Sqlser.XmlTable("ReSite", 1, Sqlser.ReadXmlNumber("ReSite"));
         }
         private void relhou(object sender, EventArgs e)
         {

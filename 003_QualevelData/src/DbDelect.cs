@@ -288,12 +288,12 @@ namespace Qualevel.Data
 					return false;
 				}
 			}
-			else if(Utils.Module==15 && Struser.strperm.permdel && Xmldata.XmlNumber("admins","([myadm_state]=3 or [myadm_state]=0) and [myadm_permis]="+artid)>0) // 删除角色
+			else if(Utils.Module==15 && Struser.strperm.permdel && Xmldata.XmlNumber("admins","([myadm_state]=3 or [myadm_state]=0) and [myadm_permis]="+artid)<=0) // 删除角色
 			{
 				Delrow(Strtext.listing,artid);
 				return true;
 			}
-			else if(Utils.Module==16 && Struser.strperm.taskemdel && Xmldata.XmlNumber("admins","([myadm_state]=3 or [myadm_state]=0) and [myadm_task]="+artid)>0) // 删除任务表
+			else if(Utils.Module==16 && Struser.strperm.taskemdel && Xmldata.XmlNumber("admins","([myadm_state]=3 or [myadm_state]=0) and [myadm_task]="+artid)<=0) // 删除任务表
 			{
 				Delrow(Strtext.listing,artid);
 				return true;
@@ -323,12 +323,12 @@ namespace Qualevel.Data
 					return true;
 				}
 			}
-			else if(Utils.Module==28 && Struser.strperm.organidel && Xmldata.XmlNumber("admins","([myadm_state]=3 or [myadm_state]=0) and [myadm_position]="+artid)>0 && Xmldata.XmlNumber("organi","[organi_level]="+artid)>0)//组织管理管理
+			else if(Utils.Module==28 && Struser.strperm.organidel && Xmldata.XmlNumber("admins","([myadm_state]=3 or [myadm_state]=0) and [myadm_position]="+artid)<=0 && Xmldata.XmlNumber("organi","[organi_level]="+artid)<=0)//组织管理管理
 			{
 				Delrow(Strtext.listing,artid);
 				return true;
 			}
-			else if(Utils.Module==33 && Struser.strperm.positidel && Xmldata.XmlNumber("admins","([myadm_state]=3 or [myadm_state]=0) and [myadm_post]="+artid)>0 && Xmldata.XmlNumber("positi","[position_level]="+artid)>0)//职位管理管理
+			else if(Utils.Module==33 && Struser.strperm.positidel && Xmldata.XmlNumber("admins","([myadm_state]=3 or [myadm_state]=0) and [myadm_post]="+artid)<=0 && Xmldata.XmlNumber("positi","[position_level]="+artid)<=0)//职位管理管理
 			{
 				Delrow(Strtext.listing,artid);
 				return true;

@@ -965,6 +965,9 @@ namespace Qualevel.MyForm
             return MyTextBox;
         }
 
+        // The Padd value the click-to-pick text boxes pass to AddTextBox.
+        public static class textClick { public const int Astype = 3; }
+
         public System.Windows.Forms.TextBox AddTextBox(string name, string text, int width, int height,int Padd, System.Windows.Forms.MouseEventHandler myevent)
         {
             System.Windows.Forms.TextBox MyTextBox = new System.Windows.Forms.TextBox();

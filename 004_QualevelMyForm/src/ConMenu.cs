@@ -14,9 +14,11 @@ namespace Qualevel.MyForm
         /// <summary>
         /// Shared by every ConMenu, and read only when LoadMenustrip builds the site submenu. It
         /// must already hold rows with "module" and "domname" columns by then. Rows added later
-        /// appear only in menus built afterwards.
+        /// appear only in menus built afterwards. It starts as the ReSite sites of the user's
+        /// data.db, which login has loaded before any list row is built; release refills it when
+        /// a site is ticked or unticked.
         /// </summary>
-        public static DataTable Sitetable = new DataTable();
+        public static DataTable Sitetable = Sqlser.XmlTable("ReSite", 1, Sqlser.ReadXmlNumber("ReSite"));
         private ContextMenuStrip ms = new ContextMenuStrip();
 
         public ConMenu()

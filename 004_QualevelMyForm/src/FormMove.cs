@@ -13,6 +13,8 @@ namespace Qualevel.MyForm
 
         private FormMove() { }
 
+        public FormMove(Form movedForm) : this(movedForm, null) { }
+
         public FormMove(Form movedForm, Control conObj)
         {
             this.movedForm = movedForm;

@@ -138,6 +138,7 @@ namespace Qualevel.MyForm {
             lab.TextAlign = ContentAlignment.MiddleCenter;
             lab.MouseMove += new MouseEventHandler(labelMM);
             lab.MouseClick += new MouseEventHandler(labelclick);
+            lab.DoubleClick += new EventHandler(Douclick);
             lab.ForeColor = Colors;
             // Each row label gets its own context menu, built from the same name key.
             ConMenu menu = new ConMenu();

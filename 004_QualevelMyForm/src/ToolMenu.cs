@@ -119,7 +119,7 @@ namespace Qualevel.MyForm
         /// Split button whose drop-down lists MyItem. DropDownItems.AddRange takes ownership of the
         /// items, and an item added here leaves any strip it was on before.
         /// </summary>
-        public ToolStripSplitButton AddTssButton(string name, string text, int width, int height, int marle, bool isbor, Bitmap image, ToolStripItem[] MyItem, EventHandler MyClicked)
+        public ToolStripSplitButton AddTssButton(string name, string text, int width, int height, int marle, bool isbor, Bitmap image, ToolStripItem[] MyItem, EventHandler MyClicked = null)
         {
             ToolStripSplitButton MyToolStripSplitButton = new ToolStripSplitButton();
             MyToolStripSplitButton.Name = name;
@@ -308,7 +308,7 @@ namespace Qualevel.MyForm
         /// Overload that returns a whole toolbar. It has a fixed 790x51 size, with AutoSize off so
         /// that size holds. The grip is hidden, and the background image sits behind the items.
         /// </summary>
-        public ToolStrip AddItem(Bitmap image, ToolStripItem[] MyItem)
+        public ToolStrip AddItem(Bitmap image, params ToolStripItem[] MyItem)
         {
             ToolStrip MyToolDropdown = new ToolStrip();
             MyToolDropdown.Width = 790;
