@@ -679,7 +679,7 @@ namespace Qualevel.Data
 			try 
 			{
 				DbParameter[] parms = {
-									DbHelper.MakeInParam("@today",SqlDbType.Int,4,DateTime.Parse(Utils.GetDateTime())),
+									DbHelper.MakeInParam("@today",SqlDbType.DateTime,8,DateTime.Parse(Utils.GetDateTime())),
 									DbHelper.MakeInParam("@artid",SqlDbType.Int,4,artid)};
 
 				string sql = "update ["+Utils.prefix+"custom] set [custom_folltimes]=@today,[custom_clicktimes]=@today where [id]=@artid";
@@ -707,7 +707,7 @@ namespace Qualevel.Data
 				// exactly.
 				DbParameter[] parms = {
 									DbHelper.MakeInParam("@userid",SqlDbType.Int,4,userid),
-									DbHelper.MakeInParam("@today",SqlDbType.Int,4,DateTime.Parse(Utils.GetDateTime())),
+									DbHelper.MakeInParam("@today",SqlDbType.DateTime,8,DateTime.Parse(Utils.GetDateTime())),
 									DbHelper.MakeInParam("@stores",SqlDbType.Int,4,Struser.userinfo.stores),
 									DbHelper.MakeInParam("@filmer",SqlDbType.Int,4,Struser.userinfo.filmer),
 									DbHelper.MakeInParam("@city",SqlDbType.Int,4,Struser.userinfo.city),
