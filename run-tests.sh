@@ -11,7 +11,7 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 cp "$runner"/* out/
 # The tests write HKCU\SOFTWARE\Qualevel; Mono keeps that registry under $HOME, so they get a home of their own.
 home=$(mktemp -d)
-HOME="$home" MONO_IOMAP=all xvfb-run -a mono out/xunit.console.exe out/Qualevel.Tests.dll -noshadow -parallel none 2>&1 | tee out/test.log
+HOME="$home" MONO_IOMAP=all xvfb-run -a mono out/xunit.console.exe out/Qualevel.Tests.exe -noshadow -parallel none 2>&1 | tee out/test.log
 rm -rf "$home"
 total=$(grep -o 'Total: [0-9]*' out/test.log | tail -1 | grep -o '[0-9]*')
 failed=$(grep -o 'Failed: [0-9]*' out/test.log | tail -1 | grep -o '[0-9]*')

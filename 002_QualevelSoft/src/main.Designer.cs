@@ -463,7 +463,9 @@ namespace Qualevel.Soft
             // 个性设置ToolStripMenuItem
             // 
             this.个性设置ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
-            this.资料修改ToolStripMenuItem});
+            this.资料修改ToolStripMenuItem,
+            new ToolStripMenuItem("我的收藏", null, new EventHandler(this.ExeClick)),
+            new ToolStripMenuItem("通讯录", null, new EventHandler(this.ExeClick))});
             this.个性设置ToolStripMenuItem.Name = "个性设置ToolStripMenuItem";
             this.个性设置ToolStripMenuItem.Size = new Size(68, 21);
             this.个性设置ToolStripMenuItem.Text = "个性设置";

@@ -603,7 +603,7 @@ namespace Qualevel.MyForm {
         /// <returns></returns>
         public int mymod(string Formname) {
             // This maps a module's display name to its fixed numeric module id. The numbers jump
-            // from 38 to 47, and any unknown name gives 0. The strings must match the form titles
+            // from 38 to 46, and any unknown name gives 0. The strings must match the form titles
             // exactly, including the Chinese characters.
             int i = 0;
             if (Formname == "住房出售") {
@@ -682,6 +682,8 @@ namespace Qualevel.MyForm {
                 i = 37;
             } else if (Formname == "网站设置") {
                 i = 38;
+            } else if (Formname == "通讯录") {
+                i = 46;
             } else if (Formname == "数据统计") {
                 i = 47;
             } else {
