@@ -1238,9 +1238,9 @@ namespace Qualevel.Soft
                 tx.Controls.Add(fu.Addlabel(rows["custom_times"].ToString(), 120, 22), 0, k);
                 tx.Controls.Add(fu.Addlabel(rows["custom_name"].ToString(), 70, 22), 1, k);
                 tx.Controls.Add(fu.Addlabel(rows["custom_contact"].ToString(), 115, 22), 2, k);
-                // "1" selects the monthly rent wording; any other value selects the 万 sale
-                // wording.
-                if (rows["custom_contact"].ToString() == "1") //出租
+                // A rent demand (custom_retypes 1) selects the monthly rent wording; any other value
+                // selects the 万 sale wording.
+                if (rows["custom_retypes"].ToString() == "1") //出租
                 {
                     tx.Controls.Add(fu.Addlabel(rows["custom_price"].ToString() + "元/月以内", 100, 22), 3, k);
                 }
@@ -1248,7 +1248,7 @@ namespace Qualevel.Soft
                 {
                     tx.Controls.Add(fu.Addlabel(rows["custom_price"].ToString() + "万以内", 100, 22), 3, k);
                 }
-                tx.Controls.Add(fu.Addlabel(rows["custom_area"].ToString() + "㎡~" + rows["custom_area"].ToString() + "㎡", 140, 22), 4, k);
+                tx.Controls.Add(fu.Addlabel(rows["custom_area"].ToString() + "㎡~" + rows["custom_aread"].ToString() + "㎡", 140, 22), 4, k);
                 tx.Controls.Add(fu.Addlabel(rows["custom_caddres"].ToString(), 170, 22), 5, k);
                 tx.Controls.Add(fu.Czlabel("修改", rows["id"].ToString(), 35, 22, modi), 6, k);
                 tx.Controls.Add(fu.Czlabel("删除", rows["id"].ToString(), 35, 22, del), 7, k);
