@@ -10,6 +10,7 @@ namespace Qualevel.Soft
 {
     /// <summary>
     /// Borderless form for registering a sales district within a city chosen from a drop-down.
+    /// modifilmer uses the same rows for an existing district.
     /// </summary>
     public class addfilmer : Form
     {
@@ -17,14 +18,43 @@ namespace Qualevel.Soft
         private TableLayoutPanel tableLayoutPanel1;
 
         AddControl MyAdd = new AddControl();
-        string name = "";
+        protected string caption = "片区录入";
+        protected string refused = "所有字段都不能为空，或者你没有权限添加此模块内容！";
+        protected string name = "";
         /// <summary>
         /// Stays 0 until a city is picked, and subClick treats 0 as no city chosen.
         /// </summary>
-        int city;
+        protected int city;
         public addfilmer()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Nothing to load for a new district; modifilmer reads the record here and returns false
+        /// when it is gone.
+        /// </summary>
+        protected virtual bool LoadRecord()
+        {
+            return true;
+        }
+
+        protected virtual bool Allowed()
+        {
+            return Struser.strperm.estate;
+        }
+
+        protected virtual bool Save()
+        {
+            return DbInsert.Insertfilmer(name, city);
+        }
+
+        /// <summary>
+        /// The filter for districts that clash with the name in the chosen city.
+        /// </summary>
+        protected virtual string Duplicate()
+        {
+            return "[film_name] like '%" + EscapeLike(name) + "%' and [film_city]=" + city;
         }
 
         /// <summary>
@@ -32,6 +62,10 @@ namespace Qualevel.Soft
         /// </summary>
         void Form_Load(object sender, System.EventArgs e)
         {
+            if (!LoadRecord())
+            {
+                return;
+            }
             this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
             tableLayoutPanel1.Controls.Add(this.AddTable(0), 0, 0);
             int i = 1;
@@ -61,15 +95,15 @@ namespace Qualevel.Soft
                 tb.ColumnCount = 1;
                 tb.Height = 35;
                 tb.BackColor = System.Drawing.Color.FromArgb(255, 247, 247, 240);
-                tb.Controls.Add(MyAdd.Addlabels("片区录入"), 0, 0);
+                tb.Controls.Add(MyAdd.Addlabels(caption), 0, 0);
             }
             else if (types == 1)
             {
                 tb.ColumnCount = 3;
                 tb.Height = 35;
                 tb.Controls.Add(MyAdd.newlabel("片区名称:", 270, 35), 0, 0);
-                tb.Controls.Add(MyAdd.AddTextBox("name", "", 120, 24,HorizontalAlignment.Left), 1, 0);
-                tb.Controls.Add(MyAdd.AddTextBox("citys", "所在城市", 120, 24, 3, TextBoxClick), 2, 0);
+                tb.Controls.Add(MyAdd.AddTextBox("name", name, 120, 24,HorizontalAlignment.Left), 1, 0);
+                tb.Controls.Add(MyAdd.AddTextBox("citys", city > 0 ? Strtext.cityname(city) : "所在城市", 120, 24, 3, TextBoxClick), 2, 0);
             }
             else
             {
@@ -121,9 +155,9 @@ namespace Qualevel.Soft
             if (city > 0 && !Utils.isNull(name))
             {
 
-                if (Xmldata.XmlNumber("filmer", "[film_name] like '%" + EscapeLike(name) + "%' and [film_city]=" + city) <= 0 && Struser.strperm.estate)
+                if (Xmldata.XmlNumber("filmer", Duplicate()) <= 0 && Allowed())
                 {
-                    if (!DbInsert.Insertfilmer(name, city))
+                    if (!Save())
                     {
                         MessageBox.Show("保存片区失败！请检查服务器状态！");
                         return;
@@ -135,15 +169,15 @@ namespace Qualevel.Soft
             }
             // Reached when a field is empty, a match exists, or permission is missing. The count
             // is run again only to choose which message to show.
-            if (Xmldata.XmlNumber("filmer", "[film_name] like '%" + EscapeLike(name) + "%' and [film_city]=" + city) > 0)
+            if (Xmldata.XmlNumber("filmer", Duplicate()) > 0)
             {
                 MessageBox.Show("片区有重复！");
                 return;
             }
-            MessageBox.Show("所有字段都不能为空，或者你没有权限添加此模块内容！");
+            MessageBox.Show(refused);
             
         }
-        void retClick(object sender, System.EventArgs e)
+        protected void retClick(object sender, System.EventArgs e)
         {
             main.MyPar.tableLayoutPanel1.Visible = true;
             main.MyPar.tableLayoutPanel2.Visible = true;

@@ -5,22 +5,26 @@ namespace Qualevel.Soft
     using Qualevel.MyForm;
     using System;
     using System.ComponentModel;
+    using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
 
     /// <summary>
     /// Entry form for one department: its name, an optional parent department and its duties.
+    /// modiorgani uses the same rows for an existing department.
     /// </summary>
     public class addorgani : Form
     {
         private AddControl MyAdd = new AddControl();
         private IContainer components;
-        private string duties = "";
+        protected string caption = "组织部门录入";
+        protected string refused = "部门名称不能为空，或者你没有权限添加此模块内容！";
+        protected string duties = "";
         /// <summary>
         /// Stays 0 when no parent is picked, and is saved as 0.
         /// </summary>
-        private int level;
-        private string position = "";
+        protected int level;
+        protected string position = "";
         private TableLayoutPanel tableLayoutPanel1;
 
         public addorgani()
@@ -45,17 +49,17 @@ namespace Qualevel.Soft
                     panel.ColumnCount = 1;
                     panel.Height = 0x23;
                     panel.BackColor = Color.FromArgb(0xf7, 0xf7, 240);
-                    panel.Controls.Add(this.MyAdd.Addlabels("组织部门录入"), 0, 0);
+                    panel.Controls.Add(this.MyAdd.Addlabels(this.caption), 0, 0);
                     return panel;
 
                 case 1:
                     panel.ColumnCount = 3;
                     panel.Height = 0x23;
                     panel.Controls.Add(this.MyAdd.newlabel("部门名称:", 230, 0x23), 0, 0);
-                    panel.Controls.Add(this.MyAdd.AddTextBox("position", "", 190, 0x18, HorizontalAlignment.Left), 1, 0);
+                    panel.Controls.Add(this.MyAdd.AddTextBox("position", this.position, 190, 0x18, HorizontalAlignment.Left), 1, 0);
                     // The starting text here is only a caption; the parent that gets saved is the
                     // level field.
-                    panel.Controls.Add(this.MyAdd.AddTextBox("levels", "上级部门", 120, 0x18, AddControl.textClick.Astype, new MouseEventHandler(this.TextBoxClick)), 2, 0);
+                    panel.Controls.Add(this.MyAdd.AddTextBox("levels", this.level > 0 ? Strtext.organiname(this.level) : "上级部门", 120, 0x18, AddControl.textClick.Astype, new MouseEventHandler(this.TextBoxClick)), 2, 0);
                     return panel;
 
                 case 2:
@@ -84,10 +88,41 @@ namespace Qualevel.Soft
         }
 
         /// <summary>
+        /// Nothing to load for a new department; modiorgani reads the record here and returns
+        /// false when it is gone.
+        /// </summary>
+        protected virtual bool LoadRecord()
+        {
+            return true;
+        }
+
+        protected virtual bool Allowed()
+        {
+            return Struser.strperm.organi;
+        }
+
+        protected virtual bool Save()
+        {
+            return DbInsert.Insertorgani(this.position, this.duties, this.level);
+        }
+
+        /// <summary>
+        /// The departments offered as the parent: the whole organi table with no filter.
+        /// </summary>
+        protected virtual DataTable Parents()
+        {
+            return Xmldata.XmlTable("organi");
+        }
+
+        /// <summary>
         /// Sizes the outer panel to the rows it adds.
         /// </summary>
         private void Form_Load(object sender, EventArgs e)
         {
+            if (!this.LoadRecord())
+            {
+                return;
+            }
             base.AcceptButton = this.MyAdd.Addbutton("sub", "保存", 50, 0x19, 3, new MouseEventHandler(this.retClick));
             this.tableLayoutPanel1.Controls.Add(this.AddTable(0), 0, 0);
             int row = 1;
@@ -156,7 +191,7 @@ namespace Qualevel.Soft
         /// Makes the main form's panels visible again and reloads the current page before disposing
         /// this form.
         /// </summary>
-        private void retClick(object sender, EventArgs e)
+        protected void retClick(object sender, EventArgs e)
         {
             main.MyPar.tableLayoutPanel1.Visible = true;
             main.MyPar.tableLayoutPanel2.Visible = true;
@@ -172,9 +207,9 @@ namespace Qualevel.Soft
             this.position = this.MyAdd.Request("position", this.tableLayoutPanel1);
             this.duties = this.MyAdd.Request("duties", this.tableLayoutPanel1);
             // Only the name and the organi permission are checked; duties may be empty.
-            if (!Utils.isNull(this.position) && Struser.strperm.organi)
+            if (!Utils.isNull(this.position) && this.Allowed())
             {
-                if (!DbInsert.Insertorgani(this.position, this.duties, this.level))
+                if (!this.Save())
                 {
                     MessageBox.Show("信息保存失败！请检查服务器状态！");
                 }
@@ -186,16 +221,15 @@ namespace Qualevel.Soft
             }
             else
             {
-                MessageBox.Show("部门名称不能为空，或者你没有权限添加此模块内容！");
+                MessageBox.Show(this.refused);
             }
         }
 
         private void TextBoxClick(object sender, EventArgs e)
         {
-            // The parent list is the whole organi table with no filter.
             if (((TextBox) sender).Name == "levels")
             {
-                ((TextBox) sender).Controls.Add(this.MyAdd.AddComboBoxs("level", "id", "organi_position", Xmldata.XmlTable("organi"), new EventHandler(this.MyComboBox)));
+                ((TextBox) sender).Controls.Add(this.MyAdd.AddComboBoxs("level", "id", "organi_position", this.Parents(), new EventHandler(this.MyComboBox)));
             }
         }
     }

@@ -13,18 +13,28 @@ namespace Qualevel.Soft
     /// <summary>
     /// Road-section entry screen. A section is saved only with a district, a store, a name, an
     /// address and the estate permission, and only if no section with the same name exists in the
-    /// user's city.
+    /// user's city. modisectio uses the same rows for an existing section.
     /// </summary>
     public class addsectio : Form
     {
         private IContainer components;
         private TableLayoutPanel tableLayoutPanel1;
         AddControl MyAdd = new AddControl();
-        string name = "";
-        string address = "";
-        int sort;
-        int stores;
-        int filmid;
+        protected string caption = "路段录入";
+        protected string refused = "所以字段都不能为空、路段排序必须唯一，或者你没有权限添加此模块内容！";
+        /// <summary>
+        /// The section being edited, 0 for a new one. The duplicate test leaves it out.
+        /// </summary>
+        protected int recid;
+        protected string name = "";
+        protected string address = "";
+        protected int sort;
+        protected int stores;
+        protected int filmid;
+        /// <summary>
+        /// The district list and the duplicate test use this city: the user's own for a new section.
+        /// </summary>
+        protected int city;
         public addsectio()
         {
             InitializeComponent();
@@ -69,12 +79,36 @@ namespace Qualevel.Soft
         }
 
         /// <summary>
+        /// A new section takes the user's city; modisectio reads the record here and returns false
+        /// when it is gone.
+        /// </summary>
+        protected virtual bool LoadRecord()
+        {
+            city = Struser.userinfo.city;
+            return true;
+        }
+
+        protected virtual bool Allowed()
+        {
+            return Struser.strperm.estate;
+        }
+
+        protected virtual bool Save()
+        {
+            return DbInsert.Insertsectio(name, address, sort, stores, filmid, city, Utils.myid);
+        }
+
+        /// <summary>
         /// The rows are stacked by hand, and h adds up their heights: 35 + 35 + 35 + 35 + 30 = 170.
         /// A new row needs its RowStyle, its page index and its height added to h, or the outer
         /// panel will clip it.
         /// </summary>
         private void Form_Load(object sender, EventArgs e)
         {
+            if (!LoadRecord())
+            {
+                return;
+            }
             this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
             tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
             int page = 1;
@@ -113,30 +147,30 @@ namespace Qualevel.Soft
                 temp.ColumnCount = 1;
                 temp.Height = 35;
                 temp.BackColor = Color.FromArgb(247, 247, 240);
-                temp.Controls.Add(MyAdd.Addlabels("路段录入"), 0, 0);
+                temp.Controls.Add(MyAdd.Addlabels(caption), 0, 0);
             }
             else if (types == 1)
             {
                 temp.ColumnCount = 3;
                 temp.Height = 35;
                 temp.Controls.Add(MyAdd.newlabel("路段名称:", 270, 35), 0, 0);
-                temp.Controls.Add(MyAdd.AddTextBox("name", "", 120, 24, HorizontalAlignment.Left), 1, 0);
-                temp.Controls.Add(MyAdd.AddTextBox("filmids", "所在片区", 120, 24, 3, TextBoxClick), 2, 0);
+                temp.Controls.Add(MyAdd.AddTextBox("name", name, 120, 24, HorizontalAlignment.Left), 1, 0);
+                temp.Controls.Add(MyAdd.AddTextBox("filmids", filmid > 0 ? Strtext.filmname(filmid) : "所在片区", 120, 24, 3, TextBoxClick), 2, 0);
             }
             else if (types == 2)
             {
                 temp.ColumnCount = 3;
                 temp.Height = 35;
                 temp.Controls.Add(MyAdd.newlabel("路段排序:", 270, 35), 0, 0);
-                temp.Controls.Add(MyAdd.AddTextBox("sort", "", 120, 24, HorizontalAlignment.Left), 1, 0);
-                temp.Controls.Add(MyAdd.AddTextBox("storess", "管辖门店", 120, 24, 3, TextBoxClick), 2, 0);
+                temp.Controls.Add(MyAdd.AddTextBox("sort", recid > 0 ? sort.ToString() : "", 120, 24, HorizontalAlignment.Left), 1, 0);
+                temp.Controls.Add(MyAdd.AddTextBox("storess", stores > 0 ? Strtext.storesname(stores.ToString()) : "管辖门店", 120, 24, 3, TextBoxClick), 2, 0);
             }
             else if (types == 3)
             {
                 temp.ColumnCount = 3;
                 temp.Height = 35;
                 temp.Controls.Add(MyAdd.newlabel("路段地址:", 270, 35), 0, 0);
-                temp.Controls.Add(MyAdd.AddTextBox("address", "", 246, 24, HorizontalAlignment.Left), 1, 0);
+                temp.Controls.Add(MyAdd.AddTextBox("address", address, 246, 24, HorizontalAlignment.Left), 1, 0);
             }
             else
             {
@@ -152,10 +186,10 @@ namespace Qualevel.Soft
 
         private void TextBoxClick(object sender, EventArgs e)
         {
-            // The district list is limited to districts of the logged-in user's city.
+            // The district list is limited to districts of the section's city.
             if (((TextBox)sender).Name == "filmids")
             {
-                ((TextBox)sender).Controls.Add(MyAdd.AddComboBoxs("filmer", "id", "film_name", Xmldata.XmlTable("filmer", "[film_city]=" + Struser.userinfo.city), new EventHandler(MyComboBox)));
+                ((TextBox)sender).Controls.Add(MyAdd.AddComboBoxs("filmer", "id", "film_name", Xmldata.XmlTable("filmer", "[film_city]=" + city), new EventHandler(MyComboBox)));
             }
             if (((TextBox)sender).Name == "storess")
             {
@@ -174,7 +208,7 @@ namespace Qualevel.Soft
         /// The selected ids are kept in fields, not read back from the combo boxes at save time.
         /// They stay 0 until a choice is made, and 0 fails the save check.
         /// </summary>
-        private void MyComboBox(object sender, EventArgs e)
+        protected virtual void MyComboBox(object sender, EventArgs e)
         {
             if (((ComboBox)sender).Name == "filmer")
             {
@@ -192,12 +226,12 @@ namespace Qualevel.Soft
             address = MyAdd.Request("address", tableLayoutPanel1);
             sort = Utils.Maths(MyAdd.Request("sort", tableLayoutPanel1));
             // Doubling single quotes keeps a name such as O'Neil a literal inside the condition
-            // string. The duplicate test matches only on name within the user's city.
-            string con = "[section_name]='" + (name ?? "").Replace("'", "''") + "' and [section_city]=" + Struser.userinfo.city;
+            // string. The duplicate test matches only on name within the section's city.
+            string con = "[section_name]='" + (name ?? "").Replace("'", "''") + "' and [section_city]=" + city + " and [id]<>" + recid;
             // The count query runs last, so it is reached only when every other condition holds.
-            if (filmid > 0 && stores > 0 && !Utils.isNull(name) && !Utils.isNull(address) && Struser.strperm.estate && Xmldata.XmlNumber("sectio", con) <= 0)
+            if (filmid > 0 && stores > 0 && !Utils.isNull(name) && !Utils.isNull(address) && Allowed() && Xmldata.XmlNumber("sectio", con) <= 0)
             {
-                if (!DbInsert.Insertsectio(name, address, sort, stores, filmid, Struser.userinfo.city, Utils.myid))
+                if (!Save())
                 {
                     MessageBox.Show("保存路段失败！请检查服务器状态！");
                     return;
@@ -211,7 +245,7 @@ namespace Qualevel.Soft
             }
             else
             {
-                MessageBox.Show("所以字段都不能为空、路段排序必须唯一，或者你没有权限添加此模块内容！");
+                MessageBox.Show(refused);
             }
         }
 
@@ -219,7 +253,7 @@ namespace Qualevel.Soft
         /// The main screen's panels are made visible and refreshed for the current page before this
         /// form clears its controls and is disposed.
         /// </summary>
-        private void retClick(object sender, EventArgs e)
+        protected void retClick(object sender, EventArgs e)
         {
             main.MyPar.tableLayoutPanel1.Visible = true;
             main.MyPar.tableLayoutPanel2.Visible = true;
