@@ -348,7 +348,7 @@ namespace Update
 		{
 			try
 			{
-				string root = Path.GetFullPath(baseDir).TrimEnd('\\') + @"\";
+				string root = Path.GetFullPath(baseDir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 				string full = Path.GetFullPath(path);
 				return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
 			}
@@ -452,6 +452,7 @@ namespace Update
 					totalDownloadSize += downloadSzie;
 				}
 				fs.Close();
+				myrp.Close();
 			}
 			catch (WebException error)
 			{//对错误的处理

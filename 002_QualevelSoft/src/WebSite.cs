@@ -572,6 +572,7 @@ namespace Qualevel.Soft
             tableLayoutPanel2.Controls.Clear();
             // The module code comes from the menu item's Text through fu.mymod.
             WebSite.CurMod = fu.mymod(((ToolStripMenuItem)sender).Text);   //得到点击项目名称        
+            WebSite.Curtype = 0;
 
             // Always starts at page 1, because the views build their toolbar and header only when
             // page <= 1.
@@ -585,8 +586,9 @@ namespace Qualevel.Soft
         public void execution(int pages)
         {
             // Any open child window is closed first so it does not stay on top of the reloaded
-            // list.
+            // list; the rows of the previous load go too, so the reloaded page takes their place.
             CloseForm();
+            tableLayoutPanel3.Controls.Clear();
             if (WebSite.CurMod == 11)
             {
                 // Every list view gets the same filter: Curtype and Utils.Twosel.
@@ -881,7 +883,7 @@ namespace Qualevel.Soft
         {
             // Picking a category from the toolbar stores its id in Utils.Twosel, which execution
             // passes on as the list filter.
-            Utils.MyTypes = 2;
+            WebSite.Curtype = 2;
             Utils.Twosel = Utils.Maths(((ToolStripMenuItem)sender).Name);
             // Reloads at the current page, not page 1. The existing header and toolbar stay unless
             // that page is 1.
