@@ -78,6 +78,12 @@ namespace Qualevel.Soft
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				// house.zhutable is one panel shared by every edit form: it leaves with the form
+				// instead of being disposed with it, so the next edit form can show it again.
+				this.Controls.Remove(house.zhutable);
+			}
 			base.Dispose(disposing);
 		}
 
