@@ -41,7 +41,7 @@ namespace Qualevel.Soft
 
         protected virtual bool Allowed()
         {
-            return Struser.strperm.estate;
+            return Struser.strperm.filmer;
         }
 
         protected virtual bool Save()

@@ -7,7 +7,9 @@ namespace Qualevel.Data
 {
 	public class DbDelect
 	{
-		clsFTP ftp=new clsFTP(new Uri("ftp://"+Struser.Config.FTPServer+Struser.Config.Folder+Struser.Config.upfile),Struser.Config.FTPUser,Struser.Config.FTPPass);
+		// Built only when a picture is deleted, inside FilePicDelete's try: with no FTP server set the
+		// address is no valid URI, and building it with the object would stop every delete.
+		clsFTP ftp{get{return new clsFTP(new Uri("ftp://"+Struser.Config.FTPServer+Struser.Config.Folder+Struser.Config.upfile),Struser.Config.FTPUser,Struser.Config.FTPPass);}}
 
 		private void FilePicDelete(string path) //删除指定文件夹图片
 		{

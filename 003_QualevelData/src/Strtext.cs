@@ -275,14 +275,17 @@ namespace Qualevel.Data
                 {
                     // Dataoper joins this after its own scope prefix, which is empty or already
                     // ends in " and ", so module 17's clause does not start with "and" and is
-                    // never empty: it starts with [id]>0. Rows 19 and 20 of the search form reuse
-                    // the names, tel and address boxes, so each field is matched against every
-                    // column its boxes stand for.
+                    // never empty: it starts with [id]>0. The search form's rows 19 and 20 fill
+                    // one field per box: 客户编号, 房源编号, 房源地址, 客户姓名, 客户电话, 业主姓名,
+                    // 业主电话.
                     str = "[id]>0";
-                    str += likestr(Utils.thisno, "turnov_thisno");
-                    str += likestr(Utils.names, "turnov_customno", "turnov_custel");
-                    str += likestr(Utils.tel, "turnov_houseno", "turnov_ownname");
-                    str += likestr(Utils.address, "turnov_haddress", "turnov_cusname", "turnov_owntel");
+                    str += likestr(Utils.thisno, "turnov_customno");
+                    str += likestr(Utils.decor, "turnov_houseno");
+                    str += likestr(Utils.detail, "turnov_haddress");
+                    str += likestr(Utils.proadm, "turnov_cusname");
+                    str += likestr(Utils.names, "turnov_custel");
+                    str += likestr(Utils.tel, "turnov_ownname");
+                    str += likestr(Utils.address, "turnov_owntel");
                 }
                 else if (Utils.Module == 21)
                 {

@@ -537,14 +537,14 @@ namespace Qualevel.MyForm
       {
         Mytable.ColumnCount=8; Mytable.Height=30;
         Mytable.Controls.Add(MyAdd.newlabel("客户编号:",70,30),0,0);
-        Mytable.Controls.Add(MyAdd.AddTextBox("names","",122,24,HorizontalAlignment.Left),1,0);
+        Mytable.Controls.Add(MyAdd.AddTextBox("thisno","",122,24,HorizontalAlignment.Left),1,0);
         Mytable.Controls.Add(MyAdd.newlabel("房源编号:",70,30),2,0);
-        Mytable.Controls.Add(MyAdd.AddTextBox("tel","",122,24,HorizontalAlignment.Left),3,0);
+        Mytable.Controls.Add(MyAdd.AddTextBox("decor","",122,24,HorizontalAlignment.Left),3,0);
         Mytable.Controls.Add(MyAdd.newlabel("房源地址:",70,30),4,0);
-        Mytable.Controls.Add(MyAdd.AddTextBox("address","",123,24,HorizontalAlignment.Left),5,0);
+        Mytable.Controls.Add(MyAdd.AddTextBox("detail","",123,24,HorizontalAlignment.Left),5,0);
 
         Mytable.Controls.Add(MyAdd.newlabel("客户姓名:",70,30),6,0);
-        Mytable.Controls.Add(MyAdd.AddTextBox("address","",123,24,HorizontalAlignment.Left),7,0);
+        Mytable.Controls.Add(MyAdd.AddTextBox("proadm","",123,24,HorizontalAlignment.Left),7,0);
       }
       else if(types==20)
       {
@@ -984,8 +984,8 @@ namespace Qualevel.MyForm
       else if(Utils.Module==17)
       {
         Utils.thisno=MyAdd.Request("thisno",alltable);
-        // Module 17 reads decor and proadm by control name, although its rows build no boxes with
-        // those names, so what it stores depends on what Request returns for a missing name.
+        // Each of module 17's seven boxes has its own name (row 19: thisno, decor, detail, proadm;
+        // row 20: names, tel, address), since Request gives the last box of a shared name.
         Utils.decor=MyAdd.Request("decor",alltable);
         Utils.address=MyAdd.Request("address",alltable);
         Utils.names=MyAdd.Request("names",alltable);
