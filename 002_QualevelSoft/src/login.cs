@@ -129,6 +129,8 @@ namespace Qualevel.Soft
                         }
 
                         Utils.myid = int.Parse(RowView["id"].ToString());
+                        // The user's folder comes first: Sqlser.ReadXml below keeps the user's data.db in it.
+                        Directory.CreateDirectory(Utils.SoftPath + "\\Users\\" + Utils.myid);
                         if (Utils.myid > 0)
                         {
                             if (Xmldata.XmlNumber("trends", "[trends_times]>'" + DateTime.Now.ToString("yyyy-MM-dd 00:00:01") + "' and [trends_userid]=" + RowView["id"].ToString()) <= 0)
@@ -183,7 +185,6 @@ namespace Qualevel.Soft
                                     }
                                 }
                             }
-                            Directory.CreateDirectory(Utils.SoftPath + "\\Users\\" + Utils.myid);
                             notify.Visible = false;
                             main.MyPar.qualevel.Visible = true;
                             main.MyPar.execution(Utils.Mypage);
