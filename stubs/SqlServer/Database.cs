@@ -71,7 +71,7 @@ static class Exec
 		}
 		else if ((m = RxBackup.Match(stmt)).Success)
 		{
-			string name = Arg(m.Groups[2].Value, lits, ps), path = Arg(m.Groups[3].Value, lits, ps);
+			string name = Arg(m.Groups[2].Value, lits, ps), path = Arg(m.Groups[3].Value, lits, ps).Replace('\\', '/'); // a Windows path, as the server reads it
 			if (m.Groups[1].Value.Equals("backup", StringComparison.OrdinalIgnoreCase)) Db.Backup(name, path);
 			else Db.Restore(name, path, () =>
 			{
