@@ -51,6 +51,8 @@ namespace Qualevel.Tests
             Main = new main();
             Main.Show();
             Pump.Until(() => main.Isthrclose, 120);
+            // The tests run the 3-minute sync themselves (main.ThreadTick), so its timer stays still.
+            Forms.Field<System.Threading.Timer>(Main, "ThreadTimer").Change(Timeout.Infinite, Timeout.Infinite);
             Opened = Application.OpenForms.Cast<Form>().Select(f => f.Name).ToList();
         }
 
