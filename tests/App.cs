@@ -45,8 +45,7 @@ namespace Qualevel.Tests
             string line;
             while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
             Server = "127.0.0.1," + port;
-            foreach (string name in new[] { "data.db", "logdate.db", "UserLog.db", "1.bak" })
-                File.Delete(Path.Combine(Out, "Users", "All Users", name));
+            ClearCache();
             Activated.Seed(Server, "qualevel");
             Main = new main();
             Main.Show();
@@ -72,6 +71,20 @@ namespace Qualevel.Tests
         public void Dispose()
         {
             try { server.Kill(); } catch (InvalidOperationException) { }
+            ClearCache();
+        }
+
+        /// <summary>
+        /// The program's local cache beside the exe belongs to the test database: it goes before
+        /// and after the run, so a try with start.sh reads its own.
+        /// </summary>
+        static void ClearCache()
+        {
+            foreach (string name in new[] { "data.db", "logdate.db", "UserLog.db", "1.bak" })
+                File.Delete(Path.Combine(Out, "Users", "All Users", name));
+            foreach (string dir in Directory.GetDirectories(Path.Combine(Out, "Users")))
+                if (Path.GetFileName(dir) != "All Users")
+                    Directory.Delete(dir, true);
         }
 
         static int FreePort()
