@@ -458,18 +458,19 @@ namespace Qualevel.Soft
             //弹出确认删除窗口
             if (MessageBox.Show("删除将不可逆！所有下级栏目将同时删除！确定删除吗?", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
-                // Utils.Module is saved here and put back after the delete and reload, so their
-                // changes to it do not outlast this handler.
+                // Utils.Module is saved here, set to this window's module for the delete, and put
+                // back after the delete and reload, so their changes to it do not outlast this handler.
                 oldmod = Utils.Module;
+                Utils.Module = WebSite.CurMod;
                 DbDelect dd = new DbDelect();
                 // Czlabel gets the row id as its second argument; it comes back here through the
                 // clicked label's Name and Utils.Maths.
                 if (dd.Delall(Utils.Maths(((Label)sender).Name)))
                 {
                     MessageBox.Show("删除成功！");
-                    // Reloads the page in Utils.Mypage so the deleted row disappears without going
+                    // Reloads the page this window shows so the deleted row disappears without going
                     // back to page 1.
-                    execution(Utils.Mypage);
+                    execution(WebSite.Curpage);
                 }
                 else
                 {

@@ -144,10 +144,12 @@ namespace Qualevel.Soft
             foreach (int types in rows)
             {
                 TableLayoutPanel panel = build(types);
-                outer.RowStyles.Add(new RowStyle(SizeType.Percent, panel.Height));
+                // Read before the add: a docked row shrinks to the outer panel's size when added.
+                int h = panel.Height;
+                outer.RowStyles.Add(new RowStyle(SizeType.Percent, h));
                 outer.Controls.Add(panel, 0, row);
                 row++;
-                height += panel.Height;
+                height += h;
             }
             outer.RowCount = row;
             outer.Size = new Size(0x317, height);

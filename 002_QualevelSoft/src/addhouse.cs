@@ -151,6 +151,8 @@ namespace Qualevel.Soft
 				{
 					// The same record as DbDelect.Delall tests, so the scope rule reads the same data.
 					owner = retail ? Struser.GetStrRet(recid) : Struser.GetStrHou(recid);
+					// Shown only once the calculator opens it.
+					house.zhutable.Visible = false;
 					foreach (Control c in new Control[] { house.zhutable, jdtable, tableLayoutPanel2 })
 					{
 						this.Controls.Add(c);
@@ -199,10 +201,12 @@ namespace Qualevel.Soft
 			foreach (int t in rows)
 			{
 				TableLayoutPanel p = AddTable(t);
-				tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, p.Height));
+				// Read before the add: a docked row shrinks to the outer panel's size when added.
+				int h = p.Height;
+				tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, h));
 				tableLayoutPanel1.Controls.Add(p, 0, row);
 				row++;
-				height += p.Height;
+				height += h;
 			}
 			tableLayoutPanel1.RowCount = row;
 			tableLayoutPanel1.Size = new Size(791, height);

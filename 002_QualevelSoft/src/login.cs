@@ -340,9 +340,7 @@ namespace Qualevel.Soft
         private void BoxChang(Object sender, EventArgs e)
         {
             var _box = (ComboBox)sender;
-            StringBuilder ClassName = new StringBuilder(512);
-            GetWindowText(_box.Handle, ClassName, ClassName.Capacity);
-            boxname = ClassName.ToString();
+            boxname = _box.Text;
         }
 
         private void MyComboBox(Object sender, EventArgs e)

@@ -240,8 +240,8 @@ namespace Qualevel.Soft
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            // times counts ticks. On the fifth tick the notice rotates and the count goes back to
-            // 0.
+            // times counts ticks, also those before the login. From the fifth tick on the notice
+            // rotates and the count goes back to 0.
             times = times + 1;
             if (Utils.myid > 0)
             {
@@ -254,7 +254,7 @@ namespace Qualevel.Soft
                     else
                         Application.Exit();
                 }
-                if (times == 5)
+                if (times >= 5)
                 {
                     foreach (DataRow dr in Xmldata.XmlTable("announ", "", "", curleng, 1).Rows)
                     {

@@ -261,7 +261,7 @@ namespace Qualevel.Data
 				|| (Utils.Module==20 && Struser.strperm.trendsdel) || (Utils.Module==21 && Struser.strperm.summarsdel)
 				|| (Utils.Module==22 && Struser.strperm.announdel) || (Utils.Module==23 && Struser.strperm.talentdel)
 				|| (Utils.Module==24 && Struser.strperm.linkerdel) || (Utils.Module==25 && Struser.strperm.guestsdel)
-				|| (Utils.Module==29 && Struser.strperm.blackldel))//文章
+				|| (Utils.Module==29 && Struser.strperm.blackldel) || (Utils.Module==18 && Struser.strperm.templadel))//文章
 			{
 				Delrow(Strtext.listing,artid);
 				return true;

@@ -271,6 +271,7 @@ namespace Qualevel.Data
                 mp.guestsdel = Strtext.isTrue(ro["permis_guestsdel"].ToString());
                 mp.stores = Strtext.isTrue(ro["permis_stores"].ToString());
                 mp.storesmodi = Strtext.isTrue(ro["permis_storesmodi"].ToString());
+                mp.storesdel = Strtext.isTrue(ro["permis_storesdel"].ToString());
                 mp.newsli = Strtext.isTrue(ro["permis_newsli"].ToString());
                 mp.newslimodi = Strtext.isTrue(ro["permis_newslimodi"].ToString());
                 mp.newslidel = Strtext.isTrue(ro["permis_newslidel"].ToString());

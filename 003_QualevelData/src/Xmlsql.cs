@@ -18,7 +18,7 @@ namespace Qualevel.Data
 		/// <summary>
 		/// Reverses SaveXml: deserialize a byte array, decode it as UTF-16, pass it through
 		/// Utils.Unlock, then parse. Any failure, including a missing file, rewrites the file with
-		/// an empty skeleton and returns an empty XmlDocument with no root element.
+		/// an empty skeleton and returns that skeleton (an empty XmlDocument if it cannot be written).
 		/// </summary>
 		public static XmlDocument ReadXml(string FilePath) 
 		{
@@ -40,8 +40,7 @@ namespace Qualevel.Data
 			}
 			catch 
 			{
-				SaveXml(FilePath, "");
-				return new XmlDocument();
+				return SaveXml(FilePath, "") ? ReadXml(FilePath) : new XmlDocument();
 			}
 		}
 

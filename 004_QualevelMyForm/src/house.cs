@@ -476,7 +476,7 @@ namespace Qualevel.MyForm
                 AddTables.Margin = new Padding(0);
                 AddTables.Padding = new Padding(0);
                 AddTables.CellBorderStyle = TableLayoutPanelCellBorderStyle.Single;
-                DataTable mydt = Xmldata.XmlTable("commen", "[commen_type]=0 and [commen_house]=" + Utils.artid);
+                DataTable mydt = Xmldata.XmlTable("commen", "[commen_type]=" + ((Utils.Module == 3 || Utils.Module == 4) ? 1 : 0) + " and [commen_house]=" + Utils.artid);
                 foreach (DataRow myrow in mydt.Rows)
                 {
                     AddTables.Controls.Add(MyAdd.comlabel(Strtext.username(myrow["commen_useid"].ToString()) + "    " + myrow["commen_times"].ToString(), 505, 25), 0, mys);
