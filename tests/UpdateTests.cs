@@ -1,4 +1,5 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -9,6 +10,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.CSharp;
 using Microsoft.Win32;
 using Qualevel.Common;
 using Update;
@@ -142,9 +144,9 @@ namespace Qualevel.Tests
         /// Runs upcenter as its Load does (edition from the registry, the update folder), with
         /// TargetSite pointed at this site, on this thread; answers OK to its question and closes
         /// every other message box. Returns the texts shown. Its Process.Start of Qualevel.exe
-        /// finds a harmless script there meanwhile, and Application.Exit is cancelled by every
-        /// open window, so the shared program keeps running. added: files the run may add to
-        /// SoftPath, removed on Dispose.
+        /// finds a small program there meanwhile that only writes a marker, and Application.Exit
+        /// is cancelled by every open window, so the shared program keeps running. added: files
+        /// the run may add to SoftPath, removed on Dispose.
         /// </summary>
         public List<string> Run(string edition, params string[] added)
         {
@@ -155,8 +157,11 @@ namespace Qualevel.Tests
             string exe = Path.Combine(soft, "Qualevel.exe");
             File.Move(exe, exe + ".uptest");
             string marker = Path.Combine(Path.GetTempPath(), "uptest-restart-" + Guid.NewGuid().ToString("N"));
-            File.WriteAllText(exe, "#!/bin/sh\necho started > \"" + marker + "\"\n");
-            Process.Start("chmod", "+x \"" + exe + "\"").WaitForExit();
+            // Like Qualevel.exe, it needs a library beside it, so it starts only by a path that
+            // resolves on this platform.
+            CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters(new[] { Path.Combine(soft, "Qualevel.Common.dll") }, exe) { GenerateExecutable = true },
+                "class P { static void Main() { System.IO.File.WriteAllText(@\"" + marker + "\", Qualevel.Common.Utils.isNull(\"\").ToString()); } }");
+            Assert.Empty(built.Errors);
             FormClosingEventHandler stay = (s, e) => e.Cancel = e.CloseReason == CloseReason.ApplicationExitCall;
             Form[] open = Application.OpenForms.Cast<Form>().ToArray();
             foreach (Form f in open)

@@ -242,7 +242,7 @@ namespace Update
 							RegistryKey subrKey = rsubSub.OpenSubKey("Qualevel",true);
 
 							subrKey.SetValue("edition", Version[j]);
-                            Process.Start(System.Windows.Forms.Application.StartupPath + @"\Qualevel.exe");
+                            Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "Qualevel.exe"));
                             Application.Exit();
 						}
 					}
@@ -250,7 +250,7 @@ namespace Update
 					{
 						MessageBox.Show(es.Message + "请从官方网站下载最新安装包安装。");
 						
-								Process.Start(System.Windows.Forms.Application.StartupPath + @"\Qualevel.exe");
+								Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "Qualevel.exe"));
                         Application.Exit();
 			
 					}
