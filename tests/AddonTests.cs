@@ -1,7 +1,10 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Qualevel.Common;
 using Qualevel.Data;
@@ -59,6 +62,44 @@ namespace Qualevel.Tests
                 so.Close();
                 sh.Close();
             }
+        }
+
+        /// <summary>
+        /// 加入聚房库 on a listing row's right-click menu (FormUi.Rowlabel) gives the purchase
+        /// message; with the sharing purchase it starts FrmPri.PubShar, whose timer watches the
+        /// listing's page. (Mono's WebBrowser keeps no address, so the page is not read back.)
+        /// </summary>
+        [Fact]
+        public void SharingFromTheRowMenuNeedsThePurchaseAndThenStartsTheShare()
+        {
+            int module = Utils.Module;
+            Utils.Module = 1;
+            ToolStripItem share = new FormUi().Rowlabel("", "7", 10, 10, System.Drawing.Color.Black).ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "加入聚房库");
+            Assert.Equal(new[] { "非聚房用户，无法加入聚房库！" }, Dialogs.Capture(share.PerformClick));
+            Utils.issharin = true;
+            try
+            {
+                using (Office.Settings(("domain", "www.qualevel.test")))
+                {
+                    Assert.Empty(Dialogs.Capture(share.PerformClick));
+                    System.Windows.Forms.Timer watch = Timers().Single(t => ((EventHandler)typeof(System.Windows.Forms.Timer).GetField("Tick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(t))
+                        .GetInvocationList().Any(d => ((d.Target as Delegate)?.Target ?? d.Target) is FrmPri));
+                    watch.Stop();
+                }
+            }
+            finally
+            {
+                Utils.issharin = false;
+                Utils.Module = module;
+            }
+        }
+
+        /// <summary>The UI thread's running WinForms timers, from Mono's X11 driver.</summary>
+        static IEnumerable<System.Windows.Forms.Timer> Timers()
+        {
+            Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            object queue = ((Hashtable)x11.GetField("MessageQueues", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))[Thread.CurrentThread];
+            return ((ArrayList)queue.GetType().GetField("timer_list", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(queue)).Cast<System.Windows.Forms.Timer>().ToList();
         }
 
         [Fact]

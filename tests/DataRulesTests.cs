@@ -203,15 +203,22 @@ namespace Qualevel.Tests
         }
 
         /// <summary>
-        /// DbDelect.Delall applies each list's own rule (modules 27, 28, 29): a city or a
-        /// department still in use is refused and an unused one deleted; an agency needs only
-        /// the agency-delete switch, and is refused without it.
+        /// DbDelect.Delall applies each list's own rule (modules 13, 27, 28, 29): a store, a city
+        /// or a department still in use is refused and an unused one deleted; an agency needs
+        /// only the agency-delete switch, and is refused without it.
         /// </summary>
         [Fact]
-        public void DeleteRulesOfCitiesDepartmentsAndAgencies()
+        public void DeleteRulesOfStoresCitiesDepartmentsAndAgencies()
         {
-            using (WorkUi.Grant(app, "citydel", 1, "organidel", 1, "blackldel", 0))
+            using (WorkUi.Grant(app, "storesdel", 1, "citydel", 1, "organidel", 1, "blackldel", 0))
             {
+                WorkUi.Module(app, "门店管理");
+                Assert.True(DbInsert.Insertstores("删测店", "", "", "", Struser.userinfo.filmer, Struser.userinfo.city));
+                int store = WorkUi.Id("stores", "[stores_name]='删测店'");
+                Assert.Equal("refused", Delete(Struser.userinfo.stores));
+                Assert.Equal("deleted", Delete(store));
+                Assert.Equal("0", WorkUi.Sql("select count(*) from [q_stores] where [id]=" + store));
+
                 WorkUi.Module(app, "城市设置");
                 Assert.True(DbInsert.Insertcityes("删测市", "某省", 1, 0, 0));
                 int city = WorkUi.Id("cityes", "[city_name]='删测市'");

@@ -129,6 +129,54 @@ namespace Qualevel.Tests
         }
 
         /// <summary>
+        /// The rows of a listing's edit form (addhouse.Lay) and of a customer's entry form
+        /// (addcustom.Lay) are drawn at the heights they were built with, and the shared
+        /// calculator panel stays hidden on an edit form until the calculator opens it.
+        /// </summary>
+        [Fact]
+        public void EditFormsDrawEveryRowAtItsHeight()
+        {
+            var place = Office.NewEstate(6000, 8000);
+            int id = Office.AddHouse(app, "住房出售", place, Office.Unique("LY"), "布局", "1", "1", "101", "80", "60", "2");
+            addhouse form = Office.Modify<modihouse>(app, id);
+            Assert.False(house.zhutable.Visible);
+            Rows(form);
+            Forms.Click(form, "retClick");
+            Office.Menu(app, "购房客源");
+            Forms.Call(app.Main, "add", null, EventArgs.Empty);
+            addcustom custom = Office.Child<addcustom>(app);
+            Rows(custom);
+            Forms.Click(custom, "retClick");
+        }
+
+        static void Rows(Form form)
+        {
+            Assert.All(Forms.Field<TableLayoutPanel>(form, "tableLayoutPanel1").Controls.Cast<Control>(), row => Assert.InRange(row.Height, 25, 200));
+        }
+
+        /// <summary>
+        /// A shop's follow-ups (house.cs saves them with type 1): 写跟进 on its bar saves the note,
+        /// and 看跟进 lists that note and not a house's note under the same id.
+        /// </summary>
+        [Fact]
+        public void ShopFollowUpsListOnlyTheShopsOwnNotes()
+        {
+            var place = Office.NewEstate(6000, 8000);
+            int id = Office.AddHouse(app, "商业出售", place, Office.Unique("FU"), "临街铺", "1", "1", "102", "50", "80", "2");
+            Assert.True(DbInsert.Insertcommen("自看", "住房的跟进", id, Utils.myid, 0));
+            using (Office.Grant(("commen", 1)))
+            {
+                addhouse form = Office.Modify<modirs>(app, id);
+                Office.Bar(form, "wricom").Controls.Find("notes", true).Single().Text = "商铺的跟进";
+                Assert.Equal(new[] { "恭喜！跟进成功！" }, Dialogs.Capture(() => Forms.Click(Forms.Field<house>(form, "hs"), "subClick")));
+                List<string> texts = Office.Texts(Office.Bar(form, "chkcom"));
+                Forms.Click(form, "retClick");
+                Assert.Contains("(自看)商铺的跟进", texts);
+                Assert.DoesNotContain("(自看)住房的跟进", texts);
+            }
+        }
+
+        /// <summary>
         /// main's sign-off panel (ThisClose builds it in table9 through TanChu.AddTable): a return
         /// time that is not a date makes Subok return 0 and no attendance row is written.
         /// </summary>

@@ -130,6 +130,28 @@ namespace Qualevel.Tests
             Assert.Contains(id, RowIds());
         }
 
+        /// <summary>
+        /// The notice ticker (main's timer1_Tick) shows a notice on the first tick after a login
+        /// however long the timer ran before it, and the next notice five ticks later.
+        /// </summary>
+        [Fact]
+        public void NoticeTickerShowsANoticeAfterLoginAndTheNextEveryFifthTick()
+        {
+            Assert.True(DbInsert.Insertannoun("公告甲", "", Utils.myid, 0));
+            Assert.True(DbInsert.Insertannoun("公告乙", "", Utils.myid, 0));
+            ToolStripLabel ticker = Forms.Field<ToolStripLabel>(app.Main, "toolStripLabel1");
+            typeof(main).GetField("times", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(app.Main, 40);
+            ticker.Text = "";
+            Forms.Call(app.Main, "timer1_Tick", null, EventArgs.Empty);
+            string shown = ticker.Text;
+            Assert.Equal(1, Xmldata.XmlNumber("announ", "[announ_title]='" + shown + "'"));
+            for (int i = 0; i < 4; i++)
+                Forms.Call(app.Main, "timer1_Tick", null, EventArgs.Empty);
+            Assert.Equal(shown, ticker.Text);
+            Forms.Call(app.Main, "timer1_Tick", null, EventArgs.Empty);
+            Assert.NotEqual(shown, ticker.Text);
+        }
+
         /// <summary>Clicks the menu item with that caption.</summary>
         void Open(string caption)
         {

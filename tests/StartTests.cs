@@ -128,6 +128,43 @@ namespace Qualevel.Tests
         }
 
         /// <summary>
+        /// 记住密码 on a login before UserLog.db exists keeps the account for the next start's
+        /// 帐号 list, where picking it fills the password; a name typed into that list's box
+        /// instead is the one checked.
+        /// </summary>
+        [Fact]
+        public void RememberedAccountIsOfferedNextTimeAndATypedNameIsChecked()
+        {
+            File.Delete(Path.Combine(App.Out, "Users", "All Users", "UserLog.db"));
+            login first = new login();
+            first.Show();
+            Forms.Set(first, "username", "admin");
+            Forms.Set(first, "password", "admin");
+            ((CheckBox)Forms.Find(first, "remem")).Checked = true;
+            Assert.Empty(Dialogs.Capture(() => Forms.Call(first, "FormaLogin")));
+
+            login next = new login();
+            next.Show();
+            try
+            {
+                Control account = Forms.Find(next, "username");
+                Forms.Call(next, "TextBoxClick", account, EventArgs.Empty);
+                ComboBox box = account.Controls.OfType<ComboBox>().Single();
+                box.SelectedIndex = box.Items.Cast<ComValue>().ToList().FindIndex(v => v.selectText == "admin");
+                Forms.Call(next, "MyComboBox", box, EventArgs.Empty);
+                Assert.Equal("admin", Forms.Find(next, "password").Text);
+
+                box.Text = "nobody";
+                Forms.Call(next, "BoxChang", box, EventArgs.Empty);
+                Assert.Equal(new[] { "帐号密码错误！" }, Dialogs.Capture(() => Forms.Call(next, "FormaLogin")));
+            }
+            finally
+            {
+                next.Close();
+            }
+        }
+
+        /// <summary>
         /// With the database away (Utils.SqlConn empty) the first login of the day keeps the
         /// clock-in in logdate.db; the next sync tick uploads it into trends and deletes the file.
         /// </summary>

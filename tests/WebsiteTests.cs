@@ -158,6 +158,49 @@ namespace Qualevel.Tests
                 web.Close();
             }
         }
+        /// <summary>
+        /// 删除 in the website window (WebSite.del) works on the window's own module, whatever
+        /// list the main window shows (here 权限设置): a news item, a category, a link and a
+        /// template are refused without their delete right, and with it leave the database and
+        /// the list, the roles untouched.
+        /// </summary>
+        [Fact]
+        public void WebsiteDeletesActOnTheWindowsOwnRowsOnly()
+        {
+            string stamp = DateTime.Now.Ticks.ToString().Substring(10);
+            Assert.True(DbInsert.Insertnewsli("删类" + stamp, "", "", Utils.myid));
+            int cat = Convert.ToInt32(WebSteps.Scalar("select [id] from [q_newsli] where [newsli_name]=@p0", "删类" + stamp));
+            Assert.True(DbInsert.Insertnewart("删闻" + stamp, "", "", "", Utils.myid, cat));
+            Assert.True(DbInsert.Insertlinker("删链" + stamp, "http://link.test/", "", 0));
+            Assert.True(DbInsert.Insertempla("删模" + stamp, "del" + stamp));
+            Office.Menu(app, "权限设置");
+            object roles = WebSteps.Scalar("select count(*) from [q_permis]");
+            WebSite web = WebSteps.Open(app);
+            try
+            {
+                foreach (string[] t in new[] { new[] { "新闻列表", "newartdel", "newart", "news_title", "删闻" }, new[] { "新闻类别", "newslidel", "newsli", "newsli_name", "删类" },
+                                               new[] { "友情链接", "linkerdel", "linker", "link_title", "删链" }, new[] { "网站模板", "templadel", "templa", "templa_name", "删模" } })
+                {
+                    string sql = "select count(*) from [q_" + t[2] + "] where [" + t[3] + "]=@p0";
+                    int id = Convert.ToInt32(WebSteps.Scalar(sql.Replace("count(*)", "[id]"), t[4] + stamp));
+                    foreach (int allowed in new[] { 0, 1 })
+                        using (WebSteps.Perms(new Dictionary<string, int> { { t[1], allowed } }))
+                        {
+                            WebSteps.Menu(web, t[0]);
+                            Assert.Contains(t[4] + stamp, WebSteps.Rows(web));
+                            List<string> shown = WorkUi.Confirm(() => Forms.Call(web, "del", new Label { Name = id.ToString() }, EventArgs.Empty));
+                            Assert.StartsWith(allowed == 1 ? "删除成功" : "删除失败", shown[1]);
+                            Assert.Equal(1 - allowed, Convert.ToInt32(WebSteps.Scalar(sql, t[4] + stamp)));
+                            Assert.Equal(allowed == 0, WebSteps.Rows(web).Contains(t[4] + stamp));
+                        }
+                }
+                Assert.Equal(roles, WebSteps.Scalar("select count(*) from [q_permis]"));
+            }
+            finally
+            {
+                web.Close();
+            }
+        }
     }
 
     /// <summary>Reaches the website window and the database the way the program does.</summary>

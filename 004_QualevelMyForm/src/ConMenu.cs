@@ -44,6 +44,7 @@ namespace Qualevel.MyForm
                 ms.Items.Add(RelTool("发送到网站"));
                 ms.Items.Add(AddItem("", "加入发房库", ItemClick));
             }
+            ms.Items.Add(AddItem("", "加入聚房库", ItemClick));
             ms.Items.Add(AddItem("", "加入收藏夹", ItemClick));
             Control.ContextMenuStrip = ms;
         }
@@ -178,8 +179,17 @@ namespace Qualevel.MyForm
             }
             else if (((ToolStripMenuItem)sender).Text == "加入聚房库")
             {
-                FrmPri frm = new FrmPri();
-                frm.PubShar(domstr());
+                // Sharing hands over the listing's web page, and only for a purchased sharing
+                // service (Utils.issharin).
+                if (Utils.issharin == true)
+                {
+                    FrmPri frm = new FrmPri();
+                    frm.PubShar(domstr());
+                }
+                else
+                {
+                    MessageBox.Show("非聚房用户，无法加入聚房库！");
+                }
             }
             else if (((ToolStripMenuItem)sender).Text == "加入发房库")
             {
