@@ -336,6 +336,10 @@ namespace Qualevel.Tests
                 Form[] open = Application.OpenForms.Cast<Form>().ToArray();
                 foreach (Form f in open)
                     f.FormClosing += stay;
+                // main's 1-second tick queries the database; on a pooled session the restore has
+                // ended it would throw inside the success message, so it waits for the new pool.
+                Timer tick = Forms.Field<Timer>(app.Main, "timer1");
+                tick.Stop();
                 try
                 {
                     Assert.Equal(new[] { "使用数据库还原将回到上次备份的状态！确定还原吗?", "数据还原成功,为避免数据丢失，在数据库还原后将关闭整个系统" },
@@ -346,6 +350,7 @@ namespace Qualevel.Tests
                     foreach (Form f in open)
                         f.FormClosing -= stay;
                     System.Data.SqlClient.SqlConnection.ClearAllPools();
+                    tick.Start();
                 }
                 Assert.Equal("0", WorkUi.Sql("select count(*) from [q_blackl] where [blackl_tel]='13900000341'"));
             }
