@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Qualevel.Common;
 using Qualevel.Data;
@@ -30,7 +29,7 @@ namespace Qualevel.Tests
         {
             string stamp = DateTime.Now.Ticks.ToString().Substring(10);
             string category = "类别" + stamp, title = "新闻" + stamp;
-            using (WebSteps.Perms(new Dictionary<string, int> { { "newsli", 1 }, { "newart", 1 } }))
+            using (Office.Grant(("newsli", 1), ("newart", 1)))
             {
                 WebSite web = WebSteps.Open(app);
                 try
@@ -113,7 +112,7 @@ namespace Qualevel.Tests
             try
             {
                 foreach (int allowed in new[] { 0, 1 })
-                    using (WebSteps.Perms(new Dictionary<string, int> { { "config", allowed } }))
+                    using (Office.Grant(("config", allowed)))
                     {
                         WebSteps.Menu(web, "网站设置");
                         Form set = web.MdiChildren.Single(f => f.Name == "siteset");
@@ -184,7 +183,7 @@ namespace Qualevel.Tests
                     string sql = "select count(*) from [q_" + t[2] + "] where [" + t[3] + "]=@p0";
                     int id = Convert.ToInt32(WebSteps.Scalar(sql.Replace("count(*)", "[id]"), t[4] + stamp));
                     foreach (int allowed in new[] { 0, 1 })
-                        using (WebSteps.Perms(new Dictionary<string, int> { { t[1], allowed } }))
+                        using (Office.Grant((t[1], allowed)))
                         {
                             WebSteps.Menu(web, t[0]);
                             Assert.Contains(t[4] + stamp, WebSteps.Rows(web));
@@ -274,31 +273,6 @@ namespace Qualevel.Tests
                 conn.Open();
                 return cmd.ExecuteScalar();
             }
-        }
-
-        /// <summary>
-        /// Sets flags of the user's permission row through DbUpdate.updatepermis, as the permission
-        /// form saves it (every other flag as stored); disposing puts the row back.
-        /// </summary>
-        public static IDisposable Perms(Dictionary<string, int> set)
-        {
-            int pid = Struser.userinfo.permis;
-            DataRow row = Xmldata.XmlTable("permis", "[id]=" + pid).Rows[0];
-            MethodInfo m = typeof(DbUpdate).GetMethod("updatepermis");
-            Func<Dictionary<string, int>, object[]> args = with => m.GetParameters().Select(p =>
-                p.Name == "artid" ? pid
-                : p.Name == "names" ? row["permis_name"].ToString()
-                : (object)(with.ContainsKey(p.Name) ? with[p.Name] : Utils.Maths(row["permis_" + p.Name].ToString()))).ToArray();
-            object[] old = args(new Dictionary<string, int>());
-            Assert.True((bool)m.Invoke(null, args(set)));
-            return new Undo(() => m.Invoke(null, old));
-        }
-
-        sealed class Undo : IDisposable
-        {
-            readonly Action undo;
-            public Undo(Action undo) { this.undo = undo; }
-            public void Dispose() { undo(); }
         }
     }
 }
