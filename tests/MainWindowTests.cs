@@ -87,7 +87,8 @@ namespace Qualevel.Tests
 
         /// <summary>
         /// With more than 20 rows the agency list shows 20, the pager appears, and its page 2
-        /// button shows the next rows, newest first.
+        /// button shows the next rows, newest first. The rows lie under the header captions and
+        /// above the pager, however the window scaled its designed bounds.
         /// </summary>
         [Fact]
         public void ListPastTwentyRowsShowsTheRestOnPageTwo()
@@ -101,6 +102,8 @@ namespace Qualevel.Tests
             TableLayoutPanel pager = Forms.Field<TableLayoutPanel>(app.Main, "tableLayoutPanel3");
             Assert.True(pager.Height > 0);
             Assert.Contains(All(pager), c => c.Text == "第1页/共" + ((ids.Count + 19) / 20) + "页/" + ids.Count + "条记录");
+            TableLayoutPanel header = Forms.Field<TableLayoutPanel>(app.Main, "tableLayoutPanel2"), rows = Forms.Field<TableLayoutPanel>(app.Main, "tableLayoutPanel1");
+            Assert.True(header.Bottom <= rows.Top && rows.Bottom <= pager.Top, header.Bounds + " " + rows.Bounds + " " + pager.Bounds);
 
             Forms.Click(app.Main, "link", All(pager).OfType<Button>().First(b => b.Text == "2"));
             Assert.Equal(ids.Skip(20).Take(20), RowIds());

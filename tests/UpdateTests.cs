@@ -45,7 +45,26 @@ namespace Qualevel.Tests
                 Assert.Equal("新版文件", File.ReadAllText(Path.Combine(soft, "uptest-a.txt")));
                 Assert.Equal(1L, Convert.ToInt64(WebSteps.Scalar("select count(*) from [q_uptest] where [uptest_name]='2.0.0.1'")));
                 Assert.Equal("2.0.0.1", UpdateSite.Edition);
-                Assert.True(site.Restarted);
+                Assert.Equal(1, site.Restarts);
+            }
+        }
+
+        /// <summary>Two versions ahead: both are applied, then Qualevel.exe starts once.</summary>
+        [Fact]
+        public void TwoPendingVersionsAreBothAppliedAndTheProgramStartsOnce()
+        {
+            using (UpdateSite site = new UpdateSite())
+            {
+                site.Files["Version.txt"] = "2.0.0.0,2.0.0.1,2.0.0.2";
+                site.Files["2.0.0.1/catalog.txt"] = "uptest-d.txt";
+                site.Files["2.0.0.1/uptest-d.txt"] = "d1";
+                site.Files["2.0.0.2/catalog.txt"] = "uptest-e.txt";
+                site.Files["2.0.0.2/uptest-e.txt"] = "e2";
+                Assert.Equal(new[] { UpdateSite.Ready }, site.Run("2.0.0.0", "uptest-d.txt", "uptest-e.txt"));
+                Assert.Equal("d1", File.ReadAllText(Path.Combine(soft, "uptest-d.txt")));
+                Assert.Equal("e2", File.ReadAllText(Path.Combine(soft, "uptest-e.txt")));
+                Assert.Equal("2.0.0.2", UpdateSite.Edition);
+                Assert.Equal(1, site.Restarts);
             }
         }
 
@@ -76,7 +95,7 @@ namespace Qualevel.Tests
                 site.Files["2.0.0.1/uptest-c.txt"] = "c";
                 Assert.Empty(site.Run("2.0.0.1", "uptest-c.txt"));
                 Assert.False(File.Exists(Path.Combine(soft, "uptest-c.txt")));
-                Assert.False(site.Restarted);
+                Assert.Equal(0, site.Restarts);
                 Assert.Equal("2.0.0.1", UpdateSite.Edition);
             }
         }
@@ -94,8 +113,8 @@ namespace Qualevel.Tests
         public readonly Dictionary<string, string> Files = new Dictionary<string, string>();
         /// <summary>Paths the updater asked the site for.</summary>
         public readonly List<string> Asked = new List<string>();
-        /// <summary>Whether the run started Qualevel.exe again.</summary>
-        public bool Restarted;
+        /// <summary>How often the run started Qualevel.exe again.</summary>
+        public int Restarts;
         readonly HttpListener listener = new HttpListener();
         readonly string url;
         readonly string soft = Application.StartupPath;
@@ -160,7 +179,7 @@ namespace Qualevel.Tests
             // Like Qualevel.exe, it needs a library beside it, so it starts only by a path that
             // resolves on this platform.
             CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters(new[] { Path.Combine(soft, "Qualevel.Common.dll") }, exe) { GenerateExecutable = true },
-                "class P { static void Main() { System.IO.File.WriteAllText(@\"" + marker + "\", Qualevel.Common.Utils.isNull(\"\").ToString()); } }");
+                "class P { static void Main() { System.IO.File.AppendAllText(@\"" + marker + "\", Qualevel.Common.Utils.isNull(\"\") + \"\\n\"); } }");
             Assert.Empty(built.Errors);
             FormClosingEventHandler stay = (s, e) => e.Cancel = e.CloseReason == CloseReason.ApplicationExitCall;
             Form[] open = Application.OpenForms.Cast<Form>().ToArray();
@@ -192,7 +211,10 @@ namespace Qualevel.Tests
                 // The restart runs on its own; the script must have run before the program is put back.
                 for (int i = 0; i < (texts.Contains(Ready) ? 200 : 20) && !File.Exists(marker); i++)
                     Thread.Sleep(50);
-                Restarted = File.Exists(marker);
+                // A second start would follow within moments.
+                if (File.Exists(marker))
+                    Thread.Sleep(2000);
+                Restarts = File.Exists(marker) ? File.ReadAllLines(marker).Length : 0;
                 File.Delete(marker);
             }
             finally

@@ -200,6 +200,51 @@ namespace Qualevel.Tests
                 web.Close();
             }
         }
+
+        /// <summary>
+        /// Deleting a news category takes its news with it, recorded as news: the next sync keeps
+        /// every other category, the one bearing a deleted news item's number among them.
+        /// </summary>
+        [Fact]
+        public void CategoryDeleteTakesItsNewsAndTheSyncKeepsEveryOtherCategory()
+        {
+            string stamp = DateTime.Now.Ticks.ToString().Substring(10);
+            Func<string, int, int> add = (name, cat) =>
+            {
+                Assert.True(cat == 0 ? DbInsert.Insertnewsli(name + stamp, "", "", Utils.myid) : DbInsert.Insertnewart(name + stamp, "", "", "", Utils.myid, cat));
+                return Convert.ToInt32(WebSteps.Scalar(cat == 0 ? "select max([id]) from [q_newsli]" : "select max([id]) from [q_newart]"));
+            };
+            int deleted = add("含闻类", 0);
+            add("类中闻", deleted);
+            // Categories and news are numbered apart: add to either until a category bears a news item's number.
+            int twin = add("同号类", 0), news = add("类中闻", deleted);
+            while (twin != news)
+                if (twin < news)
+                    twin = add("同号类", 0);
+                else
+                    news = add("类中闻", deleted);
+            WebSite web = WebSteps.Open(app);
+            try
+            {
+                using (Office.Grant(("newslidel", 1)))
+                {
+                    WebSteps.Menu(web, "新闻类别");
+                    Assert.StartsWith("删除成功", WorkUi.Confirm(() => Forms.Call(web, "del", new Label { Name = deleted.ToString() }, EventArgs.Empty))[1]);
+                }
+                Forms.Call(app.Main, "ThreadTick", (object)null);
+                WebSteps.Menu(web, "新闻类别");
+                Assert.Contains("同号类" + stamp, WebSteps.Rows(web));
+                Assert.DoesNotContain("含闻类" + stamp, WebSteps.Rows(web));
+                Assert.Equal(1, Xmldata.XmlNumber("newsli", "[id]=" + twin));
+                Assert.Equal(Convert.ToInt32(WebSteps.Scalar("select count(*) from [q_newsli]")), Xmldata.XmlNumber("newsli", ""));
+                Assert.Equal(0, Convert.ToInt32(WebSteps.Scalar("select count(*) from [q_newart] where [news_type]=@p0", deleted)));
+                Assert.Equal(0, Xmldata.XmlNumber("newart", "[news_type]=" + deleted));
+            }
+            finally
+            {
+                web.Close();
+            }
+        }
     }
 
     /// <summary>Reaches the website window and the database the way the program does.</summary>

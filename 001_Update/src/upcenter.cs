@@ -242,9 +242,9 @@ namespace Update
 							RegistryKey subrKey = rsubSub.OpenSubKey("Qualevel",true);
 
 							subrKey.SetValue("edition", Version[j]);
-                            Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "Qualevel.exe"));
-                            Application.Exit();
 						}
+						Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "Qualevel.exe"));
+						Application.Exit();
 					}
 					catch (Exception es)
 					{

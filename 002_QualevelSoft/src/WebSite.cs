@@ -541,6 +541,8 @@ namespace Qualevel.Soft
             // ExeClick makes them visible again.
             form.MdiParent = this;
             form.TopMost = true;
+            // Below the toolbar strip, however the window scaled it.
+            form.Top = tableLayoutPanel5.Bottom;
             form.Show();
             tableLayoutPanel2.Visible = false;
             tableLayoutPanel3.Visible = false;

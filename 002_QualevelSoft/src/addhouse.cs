@@ -153,7 +153,7 @@ namespace Qualevel.Soft
 					owner = retail ? Struser.GetStrRet(recid) : Struser.GetStrHou(recid);
 					// Shown only once the calculator opens it.
 					house.zhutable.Visible = false;
-					foreach (Control c in new Control[] { house.zhutable, jdtable, tableLayoutPanel2 })
+					foreach (Control c in new Control[] { tableLayoutPanel2, jdtable, house.zhutable })
 					{
 						this.Controls.Add(c);
 						c.BringToFront();

@@ -547,7 +547,7 @@ namespace Qualevel.Soft
             tableLayoutPanel1.Controls.Clear();
             tableLayoutPanel1.RowCount = 1;
             tableLayoutPanel1.ColumnCount = 1;
-            tableLayoutPanel1.Location = new Point(24, 129);
+            tableLayoutPanel1.Location = new Point(tableLayoutPanel2.Left + 2, tableLayoutPanel2.Bottom);
             if (Utils.Module == 1)
             {
                 modihouse guest = new modihouse();
@@ -593,7 +593,7 @@ namespace Qualevel.Soft
                 tableLayoutPanel1.Controls.Clear();
                 tableLayoutPanel1.RowCount = 1;
                 tableLayoutPanel1.ColumnCount = 1;
-                tableLayoutPanel1.Location = new Point(24, 129);
+                tableLayoutPanel1.Location = new Point(tableLayoutPanel2.Left + 2, tableLayoutPanel2.Bottom);
             }
 
             if (Utils.Module == 1)
@@ -726,6 +726,8 @@ namespace Qualevel.Soft
             {
                 allmain();
             }
+            // AddPage puts the pager where unscaled rows end; it follows the rows as placed.
+            tableLayoutPanel3.Top = tableLayoutPanel1.Bottom;
         }
         #endregion
     }

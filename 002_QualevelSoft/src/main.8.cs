@@ -118,6 +118,7 @@ namespace Qualevel.Soft
             tableLayoutPanel2.Controls.Clear();
             tableLayoutPanel1.Controls.Clear();
             tableLayoutPanel3.Height = 0;
+            tableLayoutPanel1.Height = 60;
             if (!Struser.strperm.databackup)
             {
                 tableLayoutPanel1.Controls.Add(fu.Addlabel("您没有数据维护的权限！", 790, 30), 0, 0);
@@ -125,7 +126,6 @@ namespace Qualevel.Soft
             }
             ToolStripItem[] AttList = { TM.AddTsButton("", "备份数据", 40, 40, 7, Resources.hlr, new EventHandler(Backup)), TM.AddTsButton("", "还原数据", 40, 40, 7, Resources.dr, new EventHandler(Reduction)) };
             tableLayoutPanel4.Controls.Add(TM.AddItem(Resources.tool, AttList), 0, 0);                          //工具条
-            tableLayoutPanel1.Height = 60;
             tableLayoutPanel1.Controls.Add(fu.Addlabel("备份文件:" + Utils.SoftPath + "\\Users\\All Users\\1.bak  还原将回到上次备份的状态。", 790, 30), 0, 0);
         }
 

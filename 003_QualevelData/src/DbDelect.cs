@@ -100,10 +100,14 @@ namespace Qualevel.Data
 		}
 		private void Delnews(int artid)//删除该类别下的新闻
 		{
+			// Recorded under the news module (12), then the category's own delete goes on under 11.
+			int module=Utils.Module;
+			Utils.Module=12;
 			foreach(DataRow Dr in Xmldata.XmlTable("newart","[news_type]="+artid).Rows)
 			{
 				Delrow("newart",int.Parse(Dr["id"].ToString()));
 			}
+			Utils.Module=module;
 		}
 		private void Delbuilds(int artid)//删除楼市下属楼盘
 		{
