@@ -559,6 +559,9 @@ namespace Qualevel.MyForm {
             lab.Margin = new Padding(5, 0, 0, 0);
             lab.Padding = new Padding(0, 0, 0, 0);
             lab.TextAlign = ContentAlignment.BottomCenter;
+            // Grows past the given size when the caption needs it: under Mono a flat button 21 high
+            // draws no text.
+            lab.AutoSize = true;
             lab.MouseClick += new MouseEventHandler(myevent);
             return lab;
         }
