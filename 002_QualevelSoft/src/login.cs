@@ -643,9 +643,6 @@ namespace Qualevel.Soft
 
         }
         #endregion
-        // 导入的方法
-        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "GetWindowText")]
-        public static extern int GetWindowText(IntPtr hwnd, StringBuilder lpString, int cch);
     }
 }
 #pragma warning restore 1591
