@@ -158,6 +158,34 @@ namespace Qualevel.Tests
             }
         }
         /// <summary>
+        /// The website pager counts the website list's own pages, 下页 stepping 1 → 2 → 3, and
+        /// leaves the main window's page alone.
+        /// </summary>
+        [Fact]
+        public void WebsitePagerStepsThroughTheWebsiteListsOwnPages()
+        {
+            string stamp = DateTime.Now.Ticks.ToString().Substring(10);
+            for (int i = 0; i < 37; i++)
+                Assert.True(DbInsert.Insertnewsli("页" + i + stamp, "", "", Utils.myid));
+            int mainpage = Utils.Mypage;
+            WebSite web = WebSteps.Open(app);
+            try
+            {
+                WebSteps.Menu(web, "新闻类别");
+                foreach (int page in new[] { 2, 3 })
+                {
+                    Forms.Click(web, "link", WebSteps.All<Button>(web.tableLayoutPanel4).Single(b => b.Text == "下页"));
+                    Assert.Contains(WebSteps.Texts(web.tableLayoutPanel4), t => t.StartsWith("第" + page + "页/"));
+                }
+                Assert.Equal(mainpage, Utils.Mypage);
+            }
+            finally
+            {
+                web.Close();
+            }
+        }
+
+        /// <summary>
         /// 删除 in the website window (WebSite.del) works on the window's own module, whatever
         /// list the main window shows (here 权限设置): a news item, a category, a link and a
         /// template are refused without their delete right, and with it leave the database and

@@ -824,9 +824,8 @@ namespace Qualevel.Soft
                 k++;
             }
             tableLayoutPanel3.Controls.Add(tx, 0, 0);
-            // The second argument is the pager offset: 18 rows give 18*23+130 = 544, and no rows
-            // give 130.
-            fu.SitePage(a, d.Rows.Count * 23 + 130, tableLayoutPanel4, link, ComLink);
+            // The pager goes under the rows as placed, however the window scaled them.
+            fu.SitePage(page, a, tableLayoutPanel3.Bottom, tableLayoutPanel4, link, ComLink);
         }
 
         //新闻类别视图方法
@@ -878,7 +877,7 @@ namespace Qualevel.Soft
             }
 
             tableLayoutPanel3.Controls.Add(tx, 0, 0);
-            fu.SitePage(a, d.Rows.Count * 23 + 130, tableLayoutPanel4, link, ComLink);
+            fu.SitePage(page, a, tableLayoutPanel3.Bottom, tableLayoutPanel4, link, ComLink);
         }
         
         //新闻文章视图方法
@@ -946,7 +945,7 @@ namespace Qualevel.Soft
             }
 
             tableLayoutPanel3.Controls.Add(tx, 0, 0);
-            fu.SitePage(a, d.Rows.Count * 23 + 130, tableLayoutPanel4, link, ComLink);
+            fu.SitePage(page, a, tableLayoutPanel3.Bottom, tableLayoutPanel4, link, ComLink);
         }
 
         //客户留言视图方法
@@ -997,7 +996,7 @@ namespace Qualevel.Soft
             }
 
             tableLayoutPanel3.Controls.Add(tx, 0, 0);
-            fu.SitePage(a, d.Rows.Count * 23 + 130, tableLayoutPanel4, link, ComLink);
+            fu.SitePage(page, a, tableLayoutPanel3.Bottom, tableLayoutPanel4, link, ComLink);
         }
 
         //友情链接视图方法
@@ -1045,7 +1044,7 @@ namespace Qualevel.Soft
             }
 
             tableLayoutPanel3.Controls.Add(tx, 0, 0);
-            fu.SitePage(a, d.Rows.Count * 23 + 130, tableLayoutPanel4, link, ComLink);
+            fu.SitePage(page, a, tableLayoutPanel3.Bottom, tableLayoutPanel4, link, ComLink);
         }
 
         //网站招聘视图
@@ -1098,8 +1097,7 @@ namespace Qualevel.Soft
             }
 
             tableLayoutPanel3.Controls.Add(tx, 0, 0);
-            // This view uses +120 rather than +130, so with 18 rows the pager offset is 534.
-            fu.SitePage(a, d.Rows.Count * 23 + 120, tableLayoutPanel4, link, ComLink);
+            fu.SitePage(page, a, tableLayoutPanel3.Bottom, tableLayoutPanel4, link, ComLink);
         }
 
         //登记住房视图
@@ -1152,7 +1150,7 @@ namespace Qualevel.Soft
             }
 
             tableLayoutPanel3.Controls.Add(tx, 0, 0);
-            fu.SitePage(a, d.Rows.Count * 23 + 130, tableLayoutPanel4, link, ComLink);
+            fu.SitePage(page, a, tableLayoutPanel3.Bottom, tableLayoutPanel4, link, ComLink);
         }
 
         //登记商铺视图
@@ -1202,7 +1200,7 @@ namespace Qualevel.Soft
             }
 
             tableLayoutPanel3.Controls.Add(tx, 0, 0);
-            fu.SitePage(a, d.Rows.Count * 23 + 130, tableLayoutPanel4, link, ComLink);
+            fu.SitePage(page, a, tableLayoutPanel3.Bottom, tableLayoutPanel4, link, ComLink);
         }
 
         //登记求购视图
@@ -1261,7 +1259,7 @@ namespace Qualevel.Soft
             }
 
             tableLayoutPanel3.Controls.Add(tx, 0, 0);
-            fu.SitePage(a, d.Rows.Count * 23 + 130, tableLayoutPanel4, link, ComLink);
+            fu.SitePage(page, a, tableLayoutPanel3.Bottom, tableLayoutPanel4, link, ComLink);
         }
 
         #endregion 

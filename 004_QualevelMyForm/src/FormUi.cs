@@ -384,15 +384,16 @@ namespace Qualevel.MyForm {
    /// <summary>
         /// 网站分页
         /// </summary>
+        /// <param name="newpage"></param>
         /// <param name="total"></param>
         /// <param name="heights"></param>
         /// <param name="MyTable"></param>
         /// <param name="linkevent"></param>
         /// <param name="comevent"></param>
-        public void SitePage(int total, int heights, TableLayoutPanel MyTable, MouseEventHandler linkevent, EventHandler comevent) {
+        public void SitePage(int newpage, int total, int heights, TableLayoutPanel MyTable, MouseEventHandler linkevent, EventHandler comevent) {
             // This is the same layout as AddPage, but with 18 records per page instead of 20 and a
-            // different left offset. For example, 40 records give 40/18 = 2 plus a remainder of 4,
-            // so 3 pages.
+            // different left offset, and the page comes from newpage, as in relPage. For example,
+            // 40 records give 40/18 = 2 plus a remainder of 4, so 3 pages.
             if (total <= 18) { MyTable.Height = 0; return; }
             MyTable.Controls.Clear();
             MyTable.Location = new Point(3, heights);
@@ -408,15 +409,15 @@ namespace Qualevel.MyForm {
             allpage = total / 18;
             allpage = total % 18 != 0 ? allpage + 1 : allpage;
             allpage = allpage == 0 ? 1 : allpage;
-            int znew = Utils.Mypage <= 1 ? 1 : Utils.Mypage - 1;
-            int xnew = Utils.Mypage >= allpage ? allpage : Utils.Mypage + 1;
+            int znew = newpage <= 1 ? 1 : newpage - 1;
+            int xnew = newpage >= allpage ? allpage : newpage + 1;
 
-            strless = (Utils.Mypage + 2) > allpage ? (allpage - 3) : (Utils.Mypage - 2);
-            strmax = Utils.Mypage < 2 ? 5 : (Utils.Mypage + 2);
+            strless = (newpage + 2) > allpage ? (allpage - 3) : (newpage - 2);
+            strmax = newpage < 2 ? 5 : (newpage + 2);
             if (strless < 1) { strless = 1; }
             if (allpage < strmax) { strmax = allpage; }
             table.ColumnCount = (strmax - strless) + 7;
-            table.Controls.Add(Addlabel("第" + Utils.Mypage + "页/共" + allpage + "页/" + total + "条记录", 170, 24), 0, 0);
+            table.Controls.Add(Addlabel("第" + newpage + "页/共" + allpage + "页/" + total + "条记录", 170, 24), 0, 0);
             table.Controls.Add(Linklabel("首页", "1", 39, 21, linkevent), 1, 0);
             table.Controls.Add(Linklabel("上页", znew.ToString(), 39, 21, linkevent), 2, 0);
             for (int i = strless; i <= strmax; i++) {
@@ -424,7 +425,7 @@ namespace Qualevel.MyForm {
             }
             table.Controls.Add(Linklabel("下页", xnew.ToString(), 39, 21, linkevent), (strmax - strless) + 4, 0);
             table.Controls.Add(Linklabel("尾页", allpage.ToString(), 39, 21, linkevent), (strmax - strless) + 5, 0);
-            table.Controls.Add(AddComboBox(Utils.Mypage, allpage, 39, 21, comevent), (strmax - strless) + 6, 0);
+            table.Controls.Add(AddComboBox(newpage, allpage, 39, 21, comevent), (strmax - strless) + 6, 0);
             MyTable.Controls.Add(table, 0, 0);
         }
   /// <summary>
