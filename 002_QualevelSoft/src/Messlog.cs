@@ -191,6 +191,7 @@ namespace Qualevel.Soft
                         }
 
                         mem.Controls.Add(MyAdd.Chatlabel("adm" + sql["chatre_sendout"].ToString(), " " + sql["chatre_sendout"].ToString(), Properties.Resources.page, 120, 22, new MouseEventHandler(ChoiCeadm)), 2, i);
+                        mblist += sql["chatre_sendout"].ToString() + ",";
                         i++;
                     }
                 }
