@@ -123,7 +123,7 @@ namespace Qualevel.Soft
             {
                 return;
             }
-            base.AcceptButton = this.MyAdd.Addbutton("sub", "保存", 50, 0x19, 3, new MouseEventHandler(this.retClick));
+            base.AcceptButton = this.MyAdd.Addbutton("sub", "保存", 50, 0x19, 3, new MouseEventHandler(this.subClick));
             this.tableLayoutPanel1.Controls.Add(this.AddTable(0), 0, 0);
             int row = 1;
             int height = 0x23;
