@@ -593,6 +593,10 @@ namespace Qualevel.Soft
                 {
                     this.taskemdel = Strtext.BooltoInt(((RadioButton) sender).Text);
                 }
+                if (((RadioButton) sender).Name == "houlic")
+                {
+                    this.houlic = Strtext.BooltoInt(((RadioButton) sender).Text);
+                }
                 if (((RadioButton) sender).Name == "talent")
                 {
                     this.talent = Strtext.BooltoInt(((RadioButton) sender).Text);
