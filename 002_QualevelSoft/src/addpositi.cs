@@ -186,6 +186,9 @@ namespace Qualevel.Soft
             {
 
                 organi =Utils.Maths(((ComboBox)sender).SelectedValue.ToString());
+                level = 0;
+                // The superior list belongs to the old department, so it goes with the pick.
+                ((ComboBox)sender).Parent.Parent.Controls["levels"].Controls.Clear();
             }
             if (((ComboBox)sender).Name == "level")
             {
