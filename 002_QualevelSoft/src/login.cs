@@ -112,8 +112,8 @@ namespace Qualevel.Soft
                         {
                             string XmlStr = "<String name=\"artid\">" + artid + "</String>";
                             XmlStr = XmlStr + "<String name=\"tableid\">" + RowView["id"].ToString() + "</String>";
-                            XmlStr = XmlStr + "<String name=\"username\">" + username_Text + "</String>";
-                            XmlStr = XmlStr + "<String name=\"password\">" + (room ? password.Text : "") + "</String>";
+                            XmlStr = XmlStr + "<String name=\"username\">" + Utils.FilterXml(username_Text) + "</String>";
+                            XmlStr = XmlStr + "<String name=\"password\">" + (room ? Utils.FilterXml(password.Text) : "") + "</String>";
                             XmlStr = XmlStr + "<String name=\"room\">" + room + "</String>";
                             XmlStr = XmlStr + "<String name=\"pic\"></String>";
                             Xmlsql.ModiXml(DocXml, UserFile, "userlog", "tableid", RowView["id"].ToString(), XmlStr);
@@ -121,8 +121,8 @@ namespace Qualevel.Soft
                         else
                         {
                             string XmlStr = "<String name=\"tableid\">" + RowView["id"].ToString() + "</String>";
-                            XmlStr = XmlStr + "<String name=\"username\">" + username_Text + "</String>";
-                            XmlStr = XmlStr + "<String name=\"password\">" + (room ? password.Text : "") + "</String>";
+                            XmlStr = XmlStr + "<String name=\"username\">" + Utils.FilterXml(username_Text) + "</String>";
+                            XmlStr = XmlStr + "<String name=\"password\">" + (room ? Utils.FilterXml(password.Text) : "") + "</String>";
                             XmlStr = XmlStr + "<String name=\"room\">" + room + "</String>";
                             XmlStr = XmlStr + "<String name=\"pic\"></String>";
                             Xmlsql.AddXml(DocXml, UserFile, "userlog", XmlStr);
