@@ -559,6 +559,7 @@ namespace Qualevel.Soft
             // Here the rows panel is cleared after the first-page block, not before it as in
             // allhouse.
             tableLayoutPanel1.Controls.Clear();
+            tableLayoutPanel3.Controls.Clear();
             tableLayoutPanel1.Height = dt.Rows.Count * 23 + 2;
             int i = 0;
             TableLayoutPanel p = fu.AddTable();
