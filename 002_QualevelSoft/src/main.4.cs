@@ -22,7 +22,7 @@ namespace Qualevel.Soft
         public void rsale(int types, int listid, int page)
         {
             // The page number is stored globally so that other handlers can redraw the same page
-            // later. For example, seines and seinho call execution(Utils.Mypage).
+            // later through execution(Utils.Mypage).
             Utils.Mypage = page;//用于保存页数
             // The total row count across all pages. It is passed only to AddPage to build the page
             // links. The rows shown come from AllTable below, 20 per page.
@@ -320,9 +320,9 @@ namespace Qualevel.Soft
         /// <param name="e"></param>
         private void seines(object sender,System.EventArgs e)
         {
-            // Unlike the district handlers, this reuses the saved page number instead of starting
-            // at 1. That number is the page the section list was on when the click happened.
-            Utils.Module = 9; Utils.MyTypes = 6; Utils.Twosel = Utils.Maths(((Label)sender).Name); execution(Utils.Mypage);
+            // Like the district handlers, this opens the estates of the clicked road section,
+            // starting at page 1.
+            Utils.Module = 9; Utils.MyTypes = 6; Utils.Twosel = Utils.Maths(((Label)sender).Name); execution(1);
         }
         /// <summary>
         /// 路段房屋
@@ -331,9 +331,8 @@ namespace Qualevel.Soft
         /// <param name="e"></param>
         private void seinho(object sender, System.EventArgs e)
         {
-            // Opens the houses of the clicked road section with type 6, at the saved page number
-            // rather than page 1.
-            Utils.Module = 1; Utils.MyTypes = 6; Utils.Twosel = Utils.Maths(((Label)sender).Name); execution(Utils.Mypage);
+            // Opens the houses of the clicked road section with type 6, starting at page 1.
+            Utils.Module = 1; Utils.MyTypes = 6; Utils.Twosel = Utils.Maths(((Label)sender).Name); execution(1);
         }
         /// <summary>
         /// 路段列表
@@ -429,8 +428,8 @@ namespace Qualevel.Soft
         /// <param name="e"></param>
         private void Esinho(object sender, System.EventArgs e)
         {
-            // Opens the houses of the clicked estate with type 7, at the saved page number.
-            Utils.Module = 1; Utils.MyTypes = 7; Utils.Twosel = Utils.Maths(((Label)sender).Name); execution(Utils.Mypage);
+            // Opens the houses of the clicked estate with type 7, starting at page 1.
+            Utils.Module = 1; Utils.MyTypes = 7; Utils.Twosel = Utils.Maths(((Label)sender).Name); execution(1);
         }
     }
 }
