@@ -50,7 +50,7 @@ namespace Qualevel.Soft
 			private void Form_Load(object sender, System.EventArgs e)
 			{
 				if(!Record(sender,e)) return;
-				this.AcceptButton=MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(this.retClick));
+				this.AcceptButton=MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(this.subClick));
 				tableLayoutPanel1.Controls.Add(AddTable(0),0,0);
 				int rowcount=1;
 				int tabheight=35;
@@ -124,7 +124,7 @@ namespace Qualevel.Soft
 					tableLayoutPanelx.ColumnCount=4;
 					tableLayoutPanelx.Height=30;
 					tableLayoutPanelx.Controls.Add(MyAdd.Addlabel("",310,30),0,0);
-					tableLayoutPanelx.Controls.Add(MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(this.subClick)),1,0);
+					tableLayoutPanelx.Controls.Add((Control)this.AcceptButton,1,0);
 					tableLayoutPanelx.Controls.Add(MyAdd.Addlabel("",75,30),2,0);
 					tableLayoutPanelx.Controls.Add(MyAdd.Addbutton("ret","取消",50,25,3,new MouseEventHandler(this.retClick)),3,0);
 				}
