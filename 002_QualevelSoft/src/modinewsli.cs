@@ -57,7 +57,7 @@ namespace Qualevel.Soft
 			private void Form_Load(object sender, System.EventArgs e)
 			{
 				if(!Record(sender,e)) return;
-				this.AcceptButton=MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(this.retClick));
+				this.AcceptButton=MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(this.subClick));
 				// Row 0 uses the 35 row style that InitializeComponent already added, so each
 				// later row adds its style before its control.
 				tableLayoutPanel1.Controls.Add(AddTable(0),0,0);
