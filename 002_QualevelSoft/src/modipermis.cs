@@ -436,7 +436,7 @@ namespace Qualevel.Soft
             this.positidel = int.Parse(DataRow["permis_positidel"].ToString());
             #endregion 
 
-            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, new MouseEventHandler(this.retClick));
+            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, new MouseEventHandler(this.subClick));
             // Header strip 35 high, which is why tableLayoutPanel1 begins at y 35.
             this.Controls.Add(MyAdd.Addtable("权限设置修改", 773, 35));
 
@@ -448,8 +448,8 @@ namespace Qualevel.Soft
             int rows = 1;
             // Despite its name, width is the running height of tableLayoutPanel1. It starts at 30
             // for the name row, and each later += adds the height of the block placed next. For
-            // example, 270 comes just before 房源综合 and 210 just before 客源. After the last += it
-            // reaches 3479.
+            // example, 300 comes just before 房源综合 and 210 just before 客源. After the last += it
+            // reaches 3509.
             int width = 30;
             this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 30));
             this.tableLayoutPanel1.Controls.Add(MyAdd.Addtable("权限等级:", 30), 0, rows);
@@ -484,10 +484,10 @@ namespace Qualevel.Soft
             this.tableLayoutPanel1.Controls.Add(MyAdd.Addtable("商业出租:", 210), 0, rows);
             this.tableLayoutPanel1.Controls.Add(this.AddTable(5), 1, rows);
             rows += 1;
-            width += 270;
+            width += 300;
 
-            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 270));
-            this.tableLayoutPanel1.Controls.Add(MyAdd.Addtable("房源综合:", 270), 0, rows);
+            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 300));
+            this.tableLayoutPanel1.Controls.Add(MyAdd.Addtable("房源综合:", 300), 0, rows);
             this.tableLayoutPanel1.Controls.Add(this.AddTable(6), 1, rows);
             rows += 1;
             width += 210;
@@ -644,8 +644,8 @@ namespace Qualevel.Soft
             this.tableLayoutPanel1.Size = new Size(770, width);
             #endregion
 
-            // The button bar goes just below the table, which starts at y 35. With width at 3479
-            // it lands at y 3513.
+            // The button bar goes just below the table, which starts at y 35. With width at 3509
+            // it lands at y 3543.
             this.tableLayoutPanel2.Location = new System.Drawing.Point(3, width + 34);
             // 40 matches none of the permission types, so AddTable returns the Save/Cancel bar.
             this.tableLayoutPanel2.Controls.Add(this.AddTable(40), 0, 0);
@@ -1187,6 +1187,11 @@ namespace Qualevel.Soft
             if (radioBtn.Name == "houtrans")
             {
                 this.houtrans = Strtext.BooltoInt(radioBtn.Text);
+                return;
+            }
+            if (radioBtn.Name == "houlic")
+            {
+                this.houlic = Strtext.BooltoInt(radioBtn.Text);
                 return;
             }
             if (radioBtn.Name == "houhas")
