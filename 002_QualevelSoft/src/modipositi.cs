@@ -77,7 +77,7 @@ namespace Qualevel.Soft
             // int.Parse throws if the stored department or rank is empty or not numeric.
             organi = int.Parse(myRow["position_organi"].ToString());
             level = int.Parse(myRow["position_level"].ToString());
-            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
+            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
             tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
             // The table already holds row 0 at 35; each step adds one row and its height, so y
             // ends at 5 and i at 35+35+35+120+30 = 255, the panel's final height.
