@@ -98,9 +98,8 @@ namespace Qualevel.Soft
             this.folnumber = int.Parse(dr["taskem_folnumber"].ToString());
             this.folcustompunum = int.Parse(dr["taskem_folcustompunum"].ToString());
 
-            // This button is wired to retClick, so pressing Enter returns to the main view without
-            // running subClick.
-            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
+            // This button is wired to subClick, so pressing Enter saves the task.
+            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
             this.Controls.Add(MyAdd.Addtable("全局任务录入", 791, 35));
 
             //----以下开始根据数据绘制界面元素:------
