@@ -309,7 +309,7 @@ namespace Qualevel.Data
             }
             catch
             {
-                dt = new DataTable();
+                throw;
             }
             return dt;
 
@@ -341,7 +341,7 @@ namespace Qualevel.Data
             }
             catch
             {
-                dt = new DataTable();
+                throw;
             }
             return dt;
 
