@@ -202,7 +202,7 @@ namespace Qualevel.Data
         public static int telcustom(string tel)
         {
             DbParameter[] parameters = {
-				DbHelper.MakeInParam("@tel",SqlDbType.VarChar,50,"%" + Utils.tel + "%")};
+				DbHelper.MakeInParam("@tel",SqlDbType.VarChar,50,"%" + tel + "%")};
             return DbHelper.Getnumber("select count(*) from [" + Utils.prefix + "custom] where [custom_contact] like @tel and [custom_state]=0", parameters);
         }
 
