@@ -45,7 +45,7 @@ namespace Qualevel.Data
                 {
                     for (int i = 0; i < str.Length; i++)
                     {
-                        if (Utils.InArray(str[i], returnarray) == false)
+                        if (Utils.InArray(str[i], returnarray) == true)
                         { returnarray = Sqlser.DelArray(returnarray, Utils.GetArrayID(str[i], returnarray)); }
                     }
                 }
@@ -132,7 +132,7 @@ namespace Qualevel.Data
                 }
                 else { SaveXml(userid, ""); }
             }
-            catch { }
+            catch { DataXml = new XmlDocument(); }
         }
         /// <summary>
         /// 保存XML文件内容
@@ -166,13 +166,14 @@ namespace Qualevel.Data
                 string existsxml = Utils.SoftPath + "\\Users\\" + Utils.myid + "\\data.db";
                 if (Utils.FileExists(existsxml))
                 {
-                    FileStream fs = new FileStream(existsxml, FileMode.Open);
-                    byte[] o = ReadByteRecord(fs);
-                    string str = Utils.Unlock(Encoding.Unicode.GetString(o));
-                    XmlDocument xd = new XmlDocument();
-                    xd.LoadXml(str.Trim());
-                    DataXml = xd;
-                    fs.Close();
+                    using (FileStream fs = new FileStream(existsxml, FileMode.Open))
+                    {
+                        byte[] o = ReadByteRecord(fs);
+                        string str = Utils.Unlock(Encoding.Unicode.GetString(o));
+                        XmlDocument xd = new XmlDocument();
+                        xd.LoadXml(str.Trim());
+                        DataXml = xd;
+                    }
                 }
                 else { SaveXml(""); }
             }
@@ -198,7 +199,7 @@ namespace Qualevel.Data
                 fs.Close();
                 ReadXml();
             }
-            catch { }
+            catch { throw; }
         }
         /// <summary>
         /// 读取数据文件中的字节数组记录（与原有文件格式兼容）
