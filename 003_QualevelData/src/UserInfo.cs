@@ -13,18 +13,18 @@ namespace Qualevel.Data
 	public class UserInfo
 	{
 		/// <summary>
-		/// String fields start as null, so each string getter throws NullReferenceException until
+		/// String fields start as empty strings, so each string getter returns an empty value until
 		/// its value is set.
 		/// </summary>
-		private string m_username;
-		private string m_password;
-		private string m_myname;
-		private string m_tel;
-		private string m_position;
-		private string m_pic;
-		private string m_email;
-		private string m_detail;
-		private string m_times;
+		private string m_username = string.Empty;
+		private string m_password = string.Empty;
+		private string m_myname = string.Empty;
+		private string m_tel = string.Empty;
+		private string m_position = string.Empty;
+		private string m_pic = string.Empty;
+		private string m_email = string.Empty;
+		private string m_detail = string.Empty;
+		private string m_times = string.Empty;
 		/// <summary>
 		/// Integer fields start at 0; no range checks are made.
 		/// </summary>
