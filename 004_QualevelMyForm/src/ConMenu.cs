@@ -218,29 +218,29 @@ namespace Qualevel.MyForm
                         // The field order here is the element order stored in ReInfo, and tableid
                         // is the key checked above.
                         String infos = "<String name=\"tableid\">" + dr["id"].ToString() + "</String>";
-                        infos += "<String name=\"title\">" + dr["house_title"].ToString() + "</String>";
-                        infos += "<String name=\"thisno\">" + dr["house_thisno"].ToString() + "</String>";
-                        infos += "<String name=\"spartroom\">" + dr["house_spartroom"].ToString() + "</String>";
+                        infos += "<String name=\"title\">" + Utils.FilterXml(dr["house_title"].ToString()) + "</String>";
+                        infos += "<String name=\"thisno\">" + Utils.FilterXml(dr["house_thisno"].ToString()) + "</String>";
+                        infos += "<String name=\"spartroom\">" + Utils.FilterXml(dr["house_spartroom"].ToString()) + "</String>";
 
-                        infos += "<String name=\"sparthall\">" + dr["house_sparthall"].ToString() + "</String>";
-                        infos += "<String name=\"bath\">" + dr["house_bath"].ToString() + "</String>";
-                        infos += "<String name=\"decor\">" + dr["house_decor"].ToString() + "</String>";
-                        infos += "<String name=\"section\">" + Strtext.secname(dr["house_scid"].ToString()) + "</String>";
-                        infos += "<String name=\"film\">" + Strtext.filmname(Utils.Maths(dr["house_fiid"].ToString())) + Strtext.secname(dr["house_scid"].ToString()) + "</String>";
-                        infos += "<String name=\"floor\">" + dr["house_floor"].ToString() + "</String>";
-                        infos += "<String name=\"allfloor\">" + dr["house_allfloor"].ToString() + "</String>";
+                        infos += "<String name=\"sparthall\">" + Utils.FilterXml(dr["house_sparthall"].ToString()) + "</String>";
+                        infos += "<String name=\"bath\">" + Utils.FilterXml(dr["house_bath"].ToString()) + "</String>";
+                        infos += "<String name=\"decor\">" + Utils.FilterXml(dr["house_decor"].ToString()) + "</String>";
+                        infos += "<String name=\"section\">" + Utils.FilterXml(Strtext.secname(dr["house_scid"].ToString())) + "</String>";
+                        infos += "<String name=\"film\">" + Utils.FilterXml(Strtext.filmname(Utils.Maths(dr["house_fiid"].ToString())) + Strtext.secname(dr["house_scid"].ToString())) + "</String>";
+                        infos += "<String name=\"floor\">" + Utils.FilterXml(dr["house_floor"].ToString()) + "</String>";
+                        infos += "<String name=\"allfloor\">" + Utils.FilterXml(dr["house_allfloor"].ToString()) + "</String>";
                         infos += "<String name=\"price\">" + rentprice + "</String>";
                         infos += "<String name=\"area\">" + Utils.newstr(dr["house_area"].ToString()) + "</String>";
                         // Current year minus the house_addate value, as read through Utils.Maths.
                         infos += "<String name=\"time\">" + (DateTime.Parse(Utils.GetDateTime()).Year - Utils.Maths(dr["house_addate"].ToString())) + "</String>";
                         // The detail text goes through Utils.Encrypt before storage; the other
-                        // fields are stored as read.
+                        // text fields go through Utils.FilterXml.
                         infos += "<String name=\"detail\">" + Utils.Encrypt(dr["house_detail"].ToString()) + "</String>";
-                        infos += "<String name=\"myname\">" + Struser.userinfo.myname + "</String>";
-                        infos += "<String name=\"tel\">" + Struser.userinfo.tel + "</String>";
-                        infos += "<String name=\"pronat\">" + dr["house_pronat"].ToString() + "</String>";
-                        infos += "<String name=\"protype\">" + dr["house_protype"].ToString() + "</String>";
-                        infos += "<String name=\"toward\">" + dr["house_toward"].ToString() + "</String>";
+                        infos += "<String name=\"myname\">" + Utils.FilterXml(Struser.userinfo.myname) + "</String>";
+                        infos += "<String name=\"tel\">" + Utils.FilterXml(Struser.userinfo.tel) + "</String>";
+                        infos += "<String name=\"pronat\">" + Utils.FilterXml(dr["house_pronat"].ToString()) + "</String>";
+                        infos += "<String name=\"protype\">" + Utils.FilterXml(dr["house_protype"].ToString()) + "</String>";
+                        infos += "<String name=\"toward\">" + Utils.FilterXml(dr["house_toward"].ToString()) + "</String>";
                         infos += "<String name=\"times\">" + Utils.GetDateTime() + "</String>";
                         Sqlser.AddXml("ReInfo", infos);
                     }
