@@ -104,7 +104,7 @@ namespace Qualevel.MyForm
                 }
             }
             int temp = MaxLvalue - MinLvalue;
-            int Prow = temp / 4;
+            int Prow = Math.Max(temp / 4, 1);
             double bs = Convert.ToDouble(Rheight.ToString()) / Convert.ToDouble(Prow.ToString());
             string[] Lvalue = new string[] { (MaxLvalue + Prow) + "元", MaxLvalue + "元", (MaxLvalue - Prow) + "元", (MinLvalue + (Prow * 2)) + "元", (MinLvalue + Prow) + "元", MinLvalue + "元", (MinLvalue - Prow) + "元" };
             #endregion
