@@ -514,8 +514,8 @@ namespace Qualevel.MyForm {
             allpage = total / 20;
             allpage = total % 20 != 0 ? allpage + 1 : allpage;
             allpage = allpage == 0 ? 1 : allpage;
-            int znew = Utils.Mypage <= 1 ? 1 : newpage - 1;
-            int xnew = Utils.Mypage >= allpage ? allpage : newpage + 1;
+            int znew = newpage <= 1 ? 1 : newpage - 1;
+            int xnew = newpage >= allpage ? allpage : newpage + 1;
 
             strless = (newpage + 2) > allpage ? (allpage - 3) : (newpage - 2);
             strmax = newpage < 2 ? 5 : (newpage + 2);
