@@ -64,8 +64,9 @@ namespace Qualevel.MyForm
 
                 times = 0;
                 // Reads the result of the submitted page from the element with id "isok". If the
-                // page has no such element, GetElementById returns null and this line throws.
-                MessageBox.Show(Curweb.Document.GetElementById("isok").InnerText);
+                // page has no such element, GetElementById returns null and nothing is shown.
+                HtmlElement isok = Curweb.Document.GetElementById("isok");
+                if (isok != null) MessageBox.Show(isok.InnerText);
             }
             else
             {
