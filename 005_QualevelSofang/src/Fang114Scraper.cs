@@ -199,8 +199,7 @@ namespace Qualevel.Sofang
                 string htmlcon = reader.ReadToEnd();
 
                 // Fields are read only from the part between the "leftb" and "tninfo" divs. With
-                // no "leftb" marker, nothing is saved and the walk stops here, since ViewNav is
-                // not called.
+                // no "leftb" marker, nothing is saved and the walk moves on to the next link.
                 string[] ViewArr = Utils.SplitString(htmlcon, "<div class=\"leftb\">");
                 if (ViewArr.Length > 1)
                 {
@@ -259,6 +258,10 @@ namespace Qualevel.Sofang
                         // Continue with the next link only after this record is stored.
                         ViewNav();
                     }
+                }
+                else
+                {
+                    ViewNav();
                 }
             }
             catch
