@@ -111,7 +111,7 @@ namespace Qualevel.Sofang
             }
             catch
             {
-                mainset.CurSite = mainset.CurSite + 1;
+                // ListTick advances the site when no links were collected.
             }
         }
 
@@ -282,6 +282,10 @@ namespace Qualevel.Sofang
                         Sqlser.AddXml("SoText", str);
                         ViewNav();
                     }
+                }
+                else
+                {
+                    ViewNav();
                 }
             }
             catch
