@@ -223,6 +223,7 @@ namespace Qualevel.Sofang
                         break;
                     }
                 }
+                ViewNav();
             }
             catch
             {
