@@ -94,6 +94,10 @@ namespace Qualevel.Sofang
                         FiftyOneListingScraper MyAdd = new FiftyOneListingScraper();
                         MyAdd.PubSofa(dr["url"].ToString());
                     }
+                    else
+                    {
+                        CurSite++;
+                    }
                 }
                 else
                 {
