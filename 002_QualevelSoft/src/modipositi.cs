@@ -166,6 +166,11 @@ namespace Qualevel.Soft
             if (((ComboBox)sender).Name == "organi")
             {
                 organi = Utils.Maths(((ComboBox)sender).SelectedValue.ToString());
+                // A superior of the old department does not carry over to the new one.
+                level = 0;
+                Control levels = ((ComboBox)sender).Parent.Parent.Controls["levels"];
+                levels.Controls.Clear();
+                levels.Text = "";
             }
             if (((ComboBox)sender).Name == "level")
             {
