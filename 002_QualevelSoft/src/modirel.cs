@@ -128,10 +128,10 @@ namespace Qualevel.Soft
 				DataRowView old = Sqlser.IdXmlTable("ReSite", "tableid", id).DefaultView[0];
 				string xml = "<String name=\"artid\">" + old["artid"] + "</String>";
 				xml = xml + "<String name=\"tableid\">" + id + "</String>";
-				xml = xml + "<String name=\"domname\">" + vals[0] + "</String>";
+				xml = xml + "<String name=\"domname\">" + Utils.FilterXml(vals[0]) + "</String>";
 				for (int i = 1; i < cols.Length; i++)
 				{
-					xml = xml + "<String name=\"" + cols[i] + "\">" + (i < 7 ? vals[i] : Utils.Encrypt(vals[i])) + "</String>";
+					xml = xml + "<String name=\"" + cols[i] + "\">" + (i < 7 ? Utils.FilterXml(vals[i]) : Utils.Encrypt(vals[i])) + "</String>";
 				}
 				xml = xml + "<String name=\"limit\">" + limit + "</String>";
 				foreach (string count in new string[] { "allnum", "position", "curnum", "regnum" })

@@ -126,7 +126,7 @@ namespace Qualevel.Soft
 			{
 				string xml = "<String name=\"artid\">" + Sqlser.IdXmlTable("SoSite", "tableid", id).DefaultView[0]["artid"] + "</String>";
 				xml += "<String name=\"tableid\">" + id + "</String>";
-				xml += "<String name=\"domname\">" + name + "</String>";
+				xml += "<String name=\"domname\">" + Utils.FilterXml(name) + "</String>";
 				xml += "<String name=\"module\">" + module + "</String>";
 				xml += "<String name=\"url\">" + Utils.Encrypt(domain) + "</String>";
 				Sqlser.ModiXml("SoSite", "tableid", id, xml);

@@ -156,13 +156,13 @@ namespace Qualevel.Soft
                         // The checkbox Name holds the site id, which becomes the tableid key used
                         // by InXml and DelXml.
                         string xml = "<String name=\"tableid\">" + ((CheckBox)sender).Name + "</String>";
-                        xml = xml + "<String name=\"domname\">" + dr["relhou_name"].ToString() + "</String>";
+                        xml = xml + "<String name=\"domname\">" + Utils.FilterXml(dr["relhou_name"].ToString()) + "</String>";
                         xml = xml + "<String name=\"module\">" + dr["relhou_module"].ToString() + "</String>";
-                        xml = xml + "<String name=\"city\">" + dr["relhou_city"].ToString() + "</String>";
-                        xml = xml + "<String name=\"quyu\">" + dr["relhou_quyu"].ToString() + "</String>";
-                        xml = xml + "<String name=\"quyustr\">" + dr["relhou_quyustr"].ToString() + "</String>";
-                        xml = xml + "<String name=\"shangq\">" + dr["relhou_shangq"].ToString() + "</String>";
-                        xml = xml + "<String name=\"shangqstr\">" + dr["relhou_shangqstr"].ToString() + "</String>";
+                        xml = xml + "<String name=\"city\">" + Utils.FilterXml(dr["relhou_city"].ToString()) + "</String>";
+                        xml = xml + "<String name=\"quyu\">" + Utils.FilterXml(dr["relhou_quyu"].ToString()) + "</String>";
+                        xml = xml + "<String name=\"quyustr\">" + Utils.FilterXml(dr["relhou_quyustr"].ToString()) + "</String>";
+                        xml = xml + "<String name=\"shangq\">" + Utils.FilterXml(dr["relhou_shangq"].ToString()) + "</String>";
+                        xml = xml + "<String name=\"shangqstr\">" + Utils.FilterXml(dr["relhou_shangqstr"].ToString()) + "</String>";
                         // The six address fields pass through Utils.Encrypt before storage; the
                         // other fields are stored as read.
                         xml = xml + "<String name=\"logadd\">" + Utils.Encrypt(dr["relhou_logadd"].ToString()) + "</String>";

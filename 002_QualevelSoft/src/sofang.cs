@@ -496,7 +496,7 @@ namespace Qualevel.Soft
                     {
                         DataRowView odr = dt.DefaultView[0];
                         String strxml = "<String name=\"tableid\">" + ((CheckBox)sender).Name + "</String>";
-                        strxml += "<String name=\"domname\">" + odr["sofang_name"].ToString() + "</String>";
+                        strxml += "<String name=\"domname\">" + Utils.FilterXml(odr["sofang_name"].ToString()) + "</String>";
                         strxml += "<String name=\"module\">" + odr["sofang_module"].ToString() + "</String>";
                         // Only the domain is passed through Utils.Encrypt; name and module are
                         // stored as read.

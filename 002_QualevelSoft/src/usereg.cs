@@ -118,9 +118,9 @@ namespace Qualevel.Soft
 				return;
 			}
 			string xml = "<String name=\"myid\">" + Utils.myid + "</String>";
-			xml += "<String name=\"username\">" + username + "</String>";
+			xml += "<String name=\"username\">" + Utils.FilterXml(username) + "</String>";
 			xml += "<String name=\"password\">" + Utils.Encrypt(password) + "</String>";
-			xml += "<String name=\"tel\">" + tel + "</String>";
+			xml += "<String name=\"tel\">" + Utils.FilterXml(tel) + "</String>";
 			if (Utils.isNull(artid))
 			{
 				Sqlser.AddXml("CheckInfo", xml);
