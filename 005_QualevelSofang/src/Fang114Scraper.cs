@@ -108,8 +108,7 @@ namespace Qualevel.Sofang
             }
             catch
             {
-                // A parse failure advances CurSite, and ListTick then also sees an empty NewArr.
-                mainset.CurSite = mainset.CurSite + 1;
+                // ListTick advances the site when no links were collected.
             }
         }
 

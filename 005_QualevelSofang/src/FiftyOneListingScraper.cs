@@ -84,9 +84,8 @@ namespace Qualevel.Sofang
             }
             catch
             {
-                mainset.CurSite += 1;
-                Curweb.Controls.Clear();
-                Curweb.Dispose();
+                // ListTick finishes this site when no links were collected.
+                NewArr = null;
             }
         }
         private string urlstr()
