@@ -84,12 +84,18 @@ namespace Qualevel.Sofang
                 ThisTimer.Dispose();
                 times = 0;
                 ViewClick();
-                // When no links were collected, no ad is visited and CurSite is left unchanged.
                 if (Utils.IsArrays(NewArr))
                 {
                     // Start from the last link. ViewNav decrements before each visit.
                     rotnum = NewArr.Length - 1;
                     ViewNav();
+                }
+                else
+                {
+                    // No links were collected, so advance the site and release the browser.
+                    mainset.CurSite = mainset.CurSite + 1;
+                    Curweb.Controls.Clear();
+                    Curweb.Dispose();
                 }
             }
             else
