@@ -142,6 +142,35 @@ namespace Qualevel.Tests
             }
         }
 
+        /// <summary>
+        /// 加入发房库 on a listing's right-click menu queues it in ReInfo (the user's data.db) with
+        /// its title as written, an & included.
+        /// </summary>
+        [Fact]
+        public void ListingQueuedForPostingKeepsItsTitle()
+        {
+            string title = "楼&院" + DateTime.Now.Ticks.ToString().Substring(10);
+            WebSteps.Scalar("insert into [q_houser] ([house_title],[house_thisno],[house_type],[house_userid],[house_city]) values (@p0,@p0,0,@p1,@p2)", title, Utils.myid, Struser.userinfo.city);
+            string id = WebSteps.Scalar("select [id] from [q_houser] where [house_title]=@p0", title).ToString();
+            DbInsert.Inserthistory("", 0, 1, Convert.ToInt32(id), Utils.myid);
+            Forms.Call(app.Main, "ThreadTick", new object[] { null });
+            int module = Utils.Module;
+            Utils.Module = 1;
+            try
+            {
+                Label row = new Label();
+                new ConMenu().LoadMenustrip(row, id);
+                row.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "加入发房库").PerformClick();
+                Sqlser.ReadXml();
+                Assert.Equal(title, Sqlser.IdXmlTable("ReInfo", "tableid", id).Rows[0]["title"]);
+            }
+            finally
+            {
+                Utils.Module = module;
+                Sqlser.DelXml("ReInfo", "tableid", id);
+            }
+        }
+
         [Fact]
         public void PostingSiteEditedThroughModirelIsSavedAndKeptInStepInReSite()
         {

@@ -98,8 +98,9 @@ namespace Qualevel.Tests
                 addpermis role = WorkUi.Open<addpermis>(app);
                 Forms.Set(role, "name", "公告员");
                 Forms.Set(role, "level", "3");
-                foreach (System.Windows.Forms.RadioButton r in role.Controls.Find("announ", true).OfType<System.Windows.Forms.RadioButton>())
-                    r.Checked = r.Text == "是";
+                foreach (string right in new[] { "announ", "houlic" })
+                    foreach (System.Windows.Forms.RadioButton r in role.Controls.Find(right, true).OfType<System.Windows.Forms.RadioButton>())
+                        r.Checked = r.Text == "是";
                 Assert.Equal(new[] { "恭喜！保存权限成功！" }, WorkUi.Save(role));
                 int roleid = WorkUi.Id("permis", "[permis_name]='公告员'");
                 Assert.True(roleid > 0);
@@ -123,6 +124,7 @@ namespace Qualevel.Tests
                 Assert.Equal(3, user.state);
                 StrPerm perm = Struser.GetStrPerm(user.permis);
                 Assert.True(perm.announ);
+                Assert.True(perm.houlic);
                 Assert.False(perm.announmodi);
             }
         }

@@ -162,6 +162,33 @@ namespace Qualevel.Tests
             {
                 next.Close();
             }
+
+            // A password with an & in it is kept as typed, beside the accounts kept before.
+            Utils.Module = 14;
+            Assert.True(DbInsert.Insertadm("amp", Utils.MD5("p&w"), "符号员工", "", "", 0, "", "", 3, 0, 1, 1, 1, 1, 0, 0));
+            login third = new login();
+            third.Show();
+            Forms.Set(third, "username", "amp");
+            Forms.Set(third, "password", "p&w");
+            ((CheckBox)Forms.Find(third, "remem")).Checked = true;
+            Assert.Empty(Dialogs.Capture(() => Forms.Call(third, "FormaLogin")));
+            login last = new login();
+            last.Show();
+            try
+            {
+                Control account = Forms.Find(last, "username");
+                Forms.Call(last, "TextBoxClick", account, EventArgs.Empty);
+                ComboBox box = account.Controls.OfType<ComboBox>().Single();
+                Assert.Contains("admin", box.Items.Cast<ComValue>().Select(v => v.selectText));
+                box.SelectedIndex = box.Items.Cast<ComValue>().ToList().FindIndex(v => v.selectText == "amp");
+                Forms.Call(last, "MyComboBox", box, EventArgs.Empty);
+                Assert.Equal("p&w", Forms.Find(last, "password").Text);
+            }
+            finally
+            {
+                last.Close();
+                app.Login("admin", "admin");
+            }
         }
 
         /// <summary>
