@@ -203,7 +203,7 @@ namespace Qualevel.Tests
         }
 
         /// <summary>
-        /// DbDelect.Delall applies each list's own rule (modules 13, 27, 28, 29): a store, a city
+        /// DbDelete.Delall applies each list's own rule (modules 13, 27, 28, 29): a store, a city
         /// or a department still in use is refused and an unused one deleted; an agency needs
         /// only the agency-delete switch, and is refused without it.
         /// </summary>

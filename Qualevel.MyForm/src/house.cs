@@ -947,7 +947,7 @@ namespace Qualevel.MyForm
 
         private void delClick(object sender, EventArgs e)
         {
-            DbDelect myHouse = new DbDelect();
+            DbDelete myHouse = new DbDelete();
             // The file id is read from the label's Name.
             myHouse.Delfiles(Utils.Maths(((Label)sender).Name));
         }

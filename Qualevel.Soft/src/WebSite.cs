@@ -462,7 +462,7 @@ namespace Qualevel.Soft
                 // back after the delete and reload, so their changes to it do not outlast this handler.
                 oldmod = Utils.Module;
                 Utils.Module = WebSite.CurMod;
-                DbDelect dd = new DbDelect();
+                DbDelete dd = new DbDelete();
                 // Czlabel gets the row id as its second argument; it comes back here through the
                 // clicked label's Name and Utils.Maths.
                 if (dd.Delall(Utils.Maths(((Label)sender).Name)))

@@ -149,7 +149,7 @@ namespace Qualevel.Soft
 				old = new Dictionary<string, string>(val);
 				if (module <= 4)
 				{
-					// The same record as DbDelect.Delall tests, so the scope rule reads the same data.
+					// The same record as DbDelete.Delall tests, so the scope rule reads the same data.
 					owner = retail ? Struser.GetStrRet(recid) : Struser.GetStrHou(recid);
 					// Shown only once the calculator opens it.
 					house.zhutable.Visible = false;
@@ -640,7 +640,7 @@ namespace Qualevel.Soft
 		}
 
 		/// <summary>
-		/// The scope test of DbDelect.Delall: 0 none, 1 own, 2 store, 3 district, 4 city, above all.
+		/// The scope test of DbDelete.Delall: 0 none, 1 own, 2 store, 3 district, 4 city, above all.
 		/// </summary>
 		private bool Scope(int level)
 		{

@@ -148,8 +148,8 @@ namespace Qualevel.Soft
                                     bool haslog = false;
                                     if (Utils.FileExists(Utils.SoftPath + "\\Users\\All Users\\logdate.db"))
                                     {
-                                        string hdaaa = File.ReadAllText(Utils.SoftPath + "\\Users\\All Users\\logdate.db", Encoding.UTF8);
-                                        foreach (string str in Utils.SplitString(hdaaa, "[logdate]"))
+                                        string logdates = File.ReadAllText(Utils.SoftPath + "\\Users\\All Users\\logdate.db", Encoding.UTF8);
+                                        foreach (string str in Utils.SplitString(logdates, "[logdate]"))
                                         {
                                             string[] array = Utils.SplitString(str, ",");
                                             if (array.Length >= 4 && array[1] == RowView["id"].ToString())
@@ -281,8 +281,8 @@ namespace Qualevel.Soft
                                 bool haslog = false;
                                 if (Utils.FileExists(Utils.SoftPath + "\\Users\\All Users\\logdate.db"))
                                 {
-                                    string hdaaa = File.ReadAllText(Utils.SoftPath + "\\Users\\All Users\\logdate.db", Encoding.UTF8);
-                                    foreach (string str in Utils.SplitString(hdaaa, "[logdate]"))
+                                    string logdates = File.ReadAllText(Utils.SoftPath + "\\Users\\All Users\\logdate.db", Encoding.UTF8);
+                                    foreach (string str in Utils.SplitString(logdates, "[logdate]"))
                                     {
                                         string[] array = Utils.SplitString(str, ",");
                                         if (array.Length >= 4 && array[1] == RowView["id"].ToString())

@@ -481,7 +481,7 @@ namespace Qualevel.Soft
             string strs = ((Label)sender).Name;
             if (MessageBox.Show("删除将不可逆！所有下级栏目将同时删除！确定删除吗?", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
-                DbDelect fr = new DbDelect();
+                DbDelete fr = new DbDelete();
                 // After a successful delete, the page in Utils.Mypage is loaded again.
                 if (fr.Delall(Utils.Maths(strs)))
                 {

@@ -39,7 +39,7 @@ namespace Qualevel.Soft
         }
 
         /// <summary>
-        /// The scope test of DbDelect.Delall's customer rule: 0 nothing, 1 own, 2 own store,
+        /// The scope test of DbDelete.Delall's customer rule: 0 nothing, 1 own, 2 own store,
         /// 3 own district, 4 own city, 5 everything.
         /// </summary>
         internal static bool Inscope(int scope, int owner, int ownstores, int ownfilm, int owncity)

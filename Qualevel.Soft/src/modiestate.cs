@@ -1227,7 +1227,7 @@ namespace Qualevel.Soft
 		}
 		void delClick(object sender,EventArgs e)
 		{
-			DbDelect myupdate = new DbDelect();
+			DbDelete myupdate = new DbDelete();
 			myupdate.Delfiles(Utils.Maths(((Label)sender).Name));
 		}
 		

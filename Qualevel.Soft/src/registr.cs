@@ -621,8 +621,8 @@ namespace Qualevel.Soft
 				string sqltxt = "select count(*) from [" + prefix + "admins]";
 				SqlCommand cmd = new SqlCommand(sqltxt, cn);
 				// count(*) returns an int, so this cast matches the scalar's type.
-				int iccc = (int)cmd.ExecuteScalar();
-				if (iccc <= 0)
+				int admincount = (int)cmd.ExecuteScalar();
+				if (admincount <= 0)
 				{
 					// isonce is a field and is never set back to 0. Once a seed has happened,
 					// every later WebSet call on this form instance takes the first-run ending.

@@ -5,7 +5,7 @@ using Qualevel.Data;
 using Qualevel.Common;
 namespace Qualevel.Data
 {
-	public class DbDelect
+	public class DbDelete
 	{
 		// Built only when a picture is deleted, inside FilePicDelete's try: with no FTP server set the
 		// address is no valid URI, and building it with the object would stop every delete.
