@@ -15,7 +15,7 @@ using Xunit;
 namespace Qualevel.Tests
 {
     /// <summary>
-    /// Job 11: the posting (发房软件), search (搜房软件) and sharing (聚房软件) windows opened from the
+    /// The posting (发房软件), search (搜房软件) and sharing (聚房软件) windows opened from the
     /// main window's menu, behind their purchase flags.
     /// </summary>
     [Collection("app")]

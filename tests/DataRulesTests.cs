@@ -12,7 +12,7 @@ using Xunit;
 namespace Qualevel.Tests
 {
     /// <summary>
-    /// Issue 3's data rules: the module-to-table map, the search clause, the id-to-name lookups
+    /// The data rules: the module-to-table map, the search clause, the id-to-name lookups
     /// and the delete rules of cities, departments and the agency list.
     /// </summary>
     [Collection("app")]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Qualevel.Tests
 {
-    /// <summary>Jobs 7 and 8: the dictionary (districts, road sections, estates) and the organisation (roles, staff).</summary>
+    /// <summary>The dictionary (districts, road sections, estates) and the organisation (roles, staff).</summary>
     [Collection("app")]
     public class DictionaryTests
     {

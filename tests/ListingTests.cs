@@ -14,7 +14,7 @@ using Xunit;
 namespace Qualevel.Tests
 {
     /// <summary>
-    /// Job 5: listings (houses and shops for sale and rent, modules 1-4) entered and changed through
+    /// Listings (houses and shops for sale and rent, modules 1-4) entered and changed through
     /// main's 录入 and 修改, the duplicate rule, the calculator of the listing's action bar; and the
     /// sign-off panel's refusal of a return time that is not a date.
     /// </summary>

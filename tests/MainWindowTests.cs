@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Qualevel.Tests
 {
-    /// <summary>Job 4: the main window's menus, lists, paging and delete.</summary>
+    /// <summary>The main window's menus, lists, paging and delete.</summary>
     [Collection("app")]
     public class MainWindowTests
     {

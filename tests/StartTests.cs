@@ -19,7 +19,7 @@ using Xunit;
 
 namespace Qualevel.Tests
 {
-    /// <summary>Jobs 1-3: start behind the licence, the data cache, login and clock-in.</summary>
+    /// <summary>Start behind the licence, the data cache, login and clock-in.</summary>
     [Collection("app")]
     public class StartTests
     {

@@ -19,7 +19,7 @@ using Xunit;
 namespace Qualevel.Tests
 {
     /// <summary>
-    /// Job 12: Update.exe's upcenter against a local update site, on the database and registry of
+    /// Update.exe's upcenter against a local update site, on the database and registry of
     /// the activated state.
     /// </summary>
     [Collection("app")]

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Qualevel.Tests
 {
-    /// <summary>Job 10: the website window (网站套装) opened from the main window's menu.</summary>
+    /// <summary>The website window (网站套装) opened from the main window's menu.</summary>
     [Collection("app")]
     public class WebsiteTests
     {

@@ -193,7 +193,7 @@ namespace Qualevel.Tests
         }
     }
 
-    /// <summary>Job 9: contracts, daily tasks, notices, the agency list and backup/restore.</summary>
+    /// <summary>Contracts, daily tasks, notices, the agency list and backup/restore.</summary>
     [Collection("app")]
     public class WorkTests
     {
