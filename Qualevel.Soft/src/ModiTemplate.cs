@@ -43,7 +43,7 @@ namespace Qualevel.Soft
 				paths = dv["templa_paths"].ToString();
 				isdefa = Utils.Maths(dv["templa_isdefa"].ToString());
 			}
-			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
+			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
 			tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
 			int row = 1;
 			int height = 35;

@@ -86,7 +86,7 @@ namespace Qualevel.Soft
             {
                 return;
             }
-            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
+            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
             tableLayoutPanel1.Controls.Add(this.AddTable(0), 0, 0);
             tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 35));
             tableLayoutPanel1.Controls.Add(this.AddTable(1), 0, 1);

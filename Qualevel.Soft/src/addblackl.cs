@@ -93,7 +93,7 @@ namespace Qualevel.Soft
             {
                 return;
             }
-            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
+            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
             tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
             for (int page = 1; page <= 5; page++)
             {

@@ -166,7 +166,7 @@ namespace Qualevel.Soft
                 this.scid = Strtext.Estosc(this.esid);
                 this.film = Strtext.Sctofi(this.scid);
             }
-            base.AcceptButton = this.MyAdd.Addbutton("sub", "保存", 50, 0x19, 3, new MouseEventHandler(this.retClick));
+            base.AcceptButton = this.MyAdd.Addbutton("sub", "保存", 50, 0x19, 3, new MouseEventHandler(this.subClick));
             this.tableLayoutPanel1.Controls.Add(this.AddTable(0), 0, 0);
             // Heights add up to 35 + 4×30 + 120 + 30 = 305 and RowCount ends at 7. Each percent
             // weight repeats its row's pixel height, so the rows split the panel in that same

@@ -92,7 +92,7 @@ namespace Qualevel.Soft
                 this.retClick(sender, e);
                 return;
             }
-            Lay(this, this.tableLayoutPanel1, this.AddTable, this.Rows, new MouseEventHandler(this.retClick));
+            Lay(this, this.tableLayoutPanel1, this.AddTable, this.Rows, new MouseEventHandler(this.subClick));
         }
 
         /// <summary>
@@ -132,12 +132,12 @@ namespace Qualevel.Soft
 
         /// <summary>
         /// Puts the title row AddTable(0) and then the given rows into the outer panel, one row
-        /// style per row with its own height as weight, and sizes the panel to their sum. As in
-        /// every form of the program, Enter is wired to the cancel handler.
+        /// style per row with its own height as weight, and sizes the panel to their sum. The
+        /// accept button is 保存, wired to the form's save handler.
         /// </summary>
-        internal static void Lay(Form form, TableLayoutPanel outer, Func<int, TableLayoutPanel> build, int[] rows, MouseEventHandler ret)
+        internal static void Lay(Form form, TableLayoutPanel outer, Func<int, TableLayoutPanel> build, int[] rows, MouseEventHandler save)
         {
-            form.AcceptButton = new AddControl().Addbutton("sub", "保存", 50, 0x19, 3, ret);
+            form.AcceptButton = new AddControl().Addbutton("sub", "保存", 50, 0x19, 3, save);
             outer.Controls.Add(build(0), 0, 0);
             int row = 1;
             int height = 0x23;

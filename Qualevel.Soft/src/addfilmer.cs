@@ -66,7 +66,7 @@ namespace Qualevel.Soft
             {
                 return;
             }
-            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
+            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
             tableLayoutPanel1.Controls.Add(this.AddTable(0), 0, 0);
             int i = 1;
             int y = 35;

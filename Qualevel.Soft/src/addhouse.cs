@@ -168,7 +168,7 @@ namespace Qualevel.Soft
 				val["pricetype"] = val["wpricetype"] = List("pricetype")[0][0];
 				Prefill();
 			}
-			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, new MouseEventHandler(this.retClick));
+			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, new MouseEventHandler(this.subClick));
 			Lay();
 		}
 

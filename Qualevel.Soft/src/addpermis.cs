@@ -162,7 +162,7 @@ namespace Qualevel.Soft
         private void Form_Load(object sender, EventArgs e)
         {
             // Assigning the button to AcceptButton makes the Enter key activate it.
-            base.AcceptButton = this.MyAdd.Addbutton("sub", "保存", 50, 0x19, 3, new MouseEventHandler(this.retClick));
+            base.AcceptButton = this.MyAdd.Addbutton("sub", "保存", 50, 0x19, 3, new MouseEventHandler(this.subClick));
             base.Controls.Add(this.MyAdd.Addtable("权限设置录入", 0x305, 0x23));
             this.tableLayoutPanel1.Controls.Add(this.MyAdd.Addtable("权限名称:", 30), 0, 0);
             // Every block gets the same four handlers. RadClick and MyComboBox tell controls apart

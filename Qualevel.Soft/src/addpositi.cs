@@ -79,7 +79,7 @@ namespace Qualevel.Soft
 		{
             // This button is never added to the layout. It only serves as the form's accept
             // button.
-            AcceptButton=MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(retClick));
+            AcceptButton=MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(subClick));
             this.tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
             // x counts rows and n sums their heights: 35+35+35+120+30 = 255, so the outer panel
             // ends up 791 by 255.

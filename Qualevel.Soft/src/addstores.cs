@@ -96,7 +96,7 @@ namespace Qualevel.Soft
             {
                 return;
             }
-            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
+            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
             tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
             int page = 1;
             int h = 35;

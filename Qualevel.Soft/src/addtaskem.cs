@@ -70,7 +70,7 @@ namespace Qualevel.Soft
         //窗体初始化
 		private void Form_Load(object sender, System.EventArgs e)
         {
-            this.AcceptButton=(IButtonControl)MyAdd.Addbutton("sub", "保存", 50, 25, 3, new MouseEventHandler(retClick));
+            this.AcceptButton=(IButtonControl)MyAdd.Addbutton("sub", "保存", 50, 25, 3, new MouseEventHandler(subClick));
             this.Controls.Add(MyAdd.Addtable("全局任务录入", 791, 35));
             tableLayoutPanel1.Controls.Add(Leftable("任务名称:", 30), 0, 0);
             tableLayoutPanel1.Controls.Add(AddTable(0), 1, 0);
@@ -410,7 +410,7 @@ namespace Qualevel.Soft
         }
 
 		/// <summary>
-		/// This is shared by the cancel button, the AcceptButton and a successful save. It re-shows
+		/// This is shared by the cancel button and a successful save. It re-shows
 		/// the three panels on main.MyPar and reruns execution for Utils.Mypage before this form
 		/// removes its own controls and closes.
 		/// </summary>

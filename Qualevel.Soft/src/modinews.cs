@@ -48,7 +48,7 @@ namespace Qualevel.Soft
 				userid = Utils.Maths(dv["news_userid"].ToString());
 				type = Utils.Maths(dv["news_type"].ToString());
 			}
-			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
+			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
 			tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
 			int row = 1;
 			int height = 35;

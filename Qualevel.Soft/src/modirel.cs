@@ -46,7 +46,7 @@ namespace Qualevel.Soft
 			iscomm = Utils.Maths(dv["relhou_iscomm"].ToString());
 			limit = Utils.Maths(dv["relhou_limit"].ToString());
 
-			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
+			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
 			tableLayoutPanel1.Controls.Add(AddTable(-1), 0, 0);
 			int height = 35;
 			// Rows 1 to 13 are the text fields, 14 the limit and 常用 box, 15 the buttons.

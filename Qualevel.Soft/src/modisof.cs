@@ -41,7 +41,7 @@ namespace Qualevel.Soft
 			domain = dv["sofang_domain"].ToString();
 			iscomm = Utils.Maths(dv["sofang_iscomm"].ToString());
 
-			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
+			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
 			tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
 			int row = 1;
 			int height = 35;

@@ -98,7 +98,7 @@ namespace Qualevel.Soft
             this.folnumber = int.Parse(dr["taskem_folnumber"].ToString());
             this.folcustompunum = int.Parse(dr["taskem_folcustompunum"].ToString());
 
-            // This button is wired to subClick, so pressing Enter saves the task.
+            // The accept button is 保存, wired to subClick like the form's own.
             this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
             this.Controls.Add(MyAdd.Addtable("全局任务录入", 791, 35));
 

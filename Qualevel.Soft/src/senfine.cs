@@ -109,7 +109,7 @@ namespace Qualevel.Soft
             {
                 return;
             }
-            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
+            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
             tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
             int page = 1;
             int h = 35;
@@ -372,7 +372,7 @@ namespace Qualevel.Soft
         /// </summary>
         private void Form_Load(object sender, EventArgs e)
         {
-            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, retClick);
+            this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
             tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
             int page = 1;
             int h = 35;
