@@ -70,7 +70,7 @@ namespace Qualevel.Soft
         //窗体初始化
 		private void Form_Load(object sender, System.EventArgs e)
         {
-            this.AcceptButton=(IButtonControl)MyAdd.Addbutton("sub", "保存", 50, 25, 3, new MouseEventHandler(subClick));
+            this.AcceptButton=MyAdd.Addbutton("sub", "保存", 50, 25, 3, new MouseEventHandler(subClick));
             this.Controls.Add(MyAdd.Addtable("全局任务录入", 791, 35));
             tableLayoutPanel1.Controls.Add(Leftable("任务名称:", 30), 0, 0);
             tableLayoutPanel1.Controls.Add(AddTable(0), 1, 0);

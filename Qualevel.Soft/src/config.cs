@@ -164,7 +164,7 @@ namespace Qualevel.Soft
             
 			// Pressing Enter is routed to this button, which calls the same subClick as the Save
 			// button in the last row.
-			this.AcceptButton=(IButtonControl)MyAdd.Addbutton("sub","保存",50,25,3,new System.Windows.Forms.MouseEventHandler(subClick));
+			this.AcceptButton=MyAdd.Addbutton("sub","保存",50,25,3,new System.Windows.Forms.MouseEventHandler(subClick));
 			// Height starts at 35 for the title row and grows by each row's fixed height. With 30
 			// rows of 30 and the 120-high introduction row, it ends at 35 + 900 + 120 = 1055.
 			int height=35;

@@ -80,7 +80,7 @@ namespace Qualevel.Soft
             esid = int.Parse(myrow["build_esid"].ToString());
             scid = int.Parse(myrow["build_scid"].ToString());
             film = int.Parse(myrow["build_film"].ToString());
-            this.AcceptButton = (System.Windows.Forms.IButtonControl)MyAdd.Addbutton("sub","保存",50,25,3,new System.Windows.Forms.MouseEventHandler(this.subClick));
+            this.AcceptButton = MyAdd.Addbutton("sub","保存",50,25,3,new System.Windows.Forms.MouseEventHandler(this.subClick));
 			// Every row adds its height to rowheight, so the outer panel is sized to fit. That is
 			// 35 for the title, plus 30 for each of the four field rows, plus 120 for remarks,
 			// plus 30 for the buttons: 35 + 120 + 120 + 30 = 305.

@@ -57,7 +57,7 @@ namespace Qualevel.Soft
 
 			//回车默认动作按钮
 
-			this.AcceptButton = (IButtonControl)MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
+			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
 			///创建窗口标题
 			this.tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
 			// The map confirm row (types 4) is not part of this table. bzClick builds it inside

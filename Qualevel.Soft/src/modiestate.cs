@@ -311,7 +311,7 @@ namespace Qualevel.Soft
 			{
 				sm = true;
 			}
-			this.AcceptButton = (IButtonControl)MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(this.subClick));
+			this.AcceptButton = MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(this.subClick));
 			
 			// Row heights add up to the panel height: 35 for the title, 8 rows of 30, 120 for the
 			// description and 30 for the buttons, so 425. Percent styles use the same numbers, so

@@ -75,7 +75,7 @@ namespace Qualevel.Soft
 
 			//回车默认动作按钮
 
-			this.AcceptButton = (IButtonControl)MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
+			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
 			///创建窗口标题
 			this.tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
 			// c counts the rows added to tableLayoutPanel1 and h sums their pixel heights. Six
