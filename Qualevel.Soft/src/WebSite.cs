@@ -642,8 +642,7 @@ namespace Qualevel.Soft
             // nothing.
             if (WebSite.CurMod == 38)
             {
-                siteset aa = new siteset();
-                OpenForm(aa);
+                OpenForm(new siteset());
                 return;
             }
         }
@@ -657,61 +656,52 @@ namespace Qualevel.Soft
             WebSite.Curid = Utils.Maths(((Label)sender).Name);
             if (WebSite.CurMod == 11)
             {
-            modinewsli aa = new modinewsli();
-            OpenForm(aa);
+            OpenForm(new modinewsli());
             return;
             }
             if (WebSite.CurMod == 12)
             {
-                modinews aa = new modinews();
-                OpenForm(aa);
+                OpenForm(new modinews());
                 return;
             }
             // Both "修改" and "设为默认" in the template list reach this branch, so both open
             // ModiTemplate.
             if (WebSite.CurMod == 18)
             {
-                ModiTemplate aa = new ModiTemplate();
-                OpenForm(aa);
+                OpenForm(new ModiTemplate());
                 return;
             }
             if (WebSite.CurMod == 23)
             {
-                moditalent aa = new moditalent();
-                OpenForm(aa);
+                OpenForm(new moditalent());
                 return;
             }
             if (WebSite.CurMod == 24)
             {
-                modilinker aa = new modilinker();
-                OpenForm(aa);
+                OpenForm(new modilinker());
                 return;
             }
             
             if (WebSite.CurMod == 25)
             {
-                modiguests aa = new modiguests();
-                OpenForm(aa);
+                OpenForm(new modiguests());
                 return;
             }
             
             // Homes, shops and buyer requests are edited in their registration windows.
             if (WebSite.CurMod == 35)
             {
-                reghouse aa = new reghouse();
-                OpenForm(aa);
+                OpenForm(new reghouse());
                 return;
             }
             if (WebSite.CurMod == 36)
             {
-                regretail aa = new regretail();
-                OpenForm(aa);
+                OpenForm(new regretail());
                 return;
             }
             if (WebSite.CurMod == 37)
             {
-                regbuy aa = new regbuy();
-                OpenForm(aa);
+                OpenForm(new regbuy());
                 return;
             }
         }
@@ -725,32 +715,27 @@ namespace Qualevel.Soft
             CloseForm();
             if (WebSite.CurMod == 11)
             {
-                addnewsli aa = new addnewsli();
-                OpenForm(aa);
+                OpenForm(new addnewsli());
                 return;
             }
             if (WebSite.CurMod == 12)
             {
-                addnews aa = new addnews();
-                OpenForm(aa);
+                OpenForm(new addnews());
                 return;
             }
             if (WebSite.CurMod == 18)
             {
-                AddTemplate aa = new AddTemplate();
-                OpenForm(aa);
+                OpenForm(new AddTemplate());
                 return;
             }
             if (WebSite.CurMod == 23)
             {
-                addtalent aa = new addtalent();
-                OpenForm(aa);
+                OpenForm(new addtalent());
                 return;
             }
             if (WebSite.CurMod == 24)
             {
-                addlinker aa = new addlinker();
-                OpenForm(aa);
+                OpenForm(new addlinker());
                 return;
             }
 
@@ -776,9 +761,9 @@ namespace Qualevel.Soft
             {
                 //操作菜单
                 tableLayoutPanel5.Controls.Clear();
-                ToolStripItem[] aa = new ToolStripItem[1];
-                aa[0] = TM.AddTsButton("", "新建模版", 40, 40, 7, Qualevel.Soft.Properties.Resources.grlr, add);
-                tableLayoutPanel5.Controls.Add(TM.AddItem(Qualevel.Soft.Properties.Resources.grtool, aa), 0, 0);
+                ToolStripItem[] items = new ToolStripItem[1];
+                items[0] = TM.AddTsButton("", "新建模版", 40, 40, 7, Qualevel.Soft.Properties.Resources.grlr, add);
+                tableLayoutPanel5.Controls.Add(TM.AddItem(Qualevel.Soft.Properties.Resources.grtool, items), 0, 0);
 
                 //添加viw表
                 TableLayoutPanel tb = fu.AddTable();
@@ -841,9 +826,9 @@ namespace Qualevel.Soft
             {
                 //操作菜单
                 tableLayoutPanel5.Controls.Clear();
-                ToolStripItem[] aa = new ToolStripItem[1];
-                aa[0] = TM.AddTsButton("", "新闻类别录入", 40, 40, 7, Qualevel.Soft.Properties.Resources.grlr, add);
-                tableLayoutPanel5.Controls.Add(TM.AddItem(Qualevel.Soft.Properties.Resources.grtool, aa), 0, 0);
+                ToolStripItem[] items = new ToolStripItem[1];
+                items[0] = TM.AddTsButton("", "新闻类别录入", 40, 40, 7, Qualevel.Soft.Properties.Resources.grlr, add);
+                tableLayoutPanel5.Controls.Add(TM.AddItem(Qualevel.Soft.Properties.Resources.grtool, items), 0, 0);
 
                 //添加viw表
                 TableLayoutPanel tb = fu.AddTable();
@@ -906,12 +891,12 @@ namespace Qualevel.Soft
             {
                 //操作菜单
                 tableLayoutPanel5.Controls.Clear();
-                ToolStripItem[] aa = new ToolStripItem[2];
-                aa[0] = TM.AddTsButton("", "新闻录入", 40, 40, 7, Qualevel.Soft.Properties.Resources.grlr, add);
+                ToolStripItem[] items = new ToolStripItem[2];
+                items[0] = TM.AddTsButton("", "新闻录入", 40, 40, 7, Qualevel.Soft.Properties.Resources.grlr, add);
                 // The drop-down items come from TM.AddTsItem for module 11, and each calls newsty
                 // when picked.
-                aa[1] = TM.AddTssButton("", "以新闻类别查看", 50, 40, 7, true, Qualevel.Soft.Properties.Resources.grmd, TM.AddTsItem(11, newsty), null);
-                tableLayoutPanel5.Controls.Add(TM.AddItem(Qualevel.Soft.Properties.Resources.grtool, aa), 0, 0);
+                items[1] = TM.AddTssButton("", "以新闻类别查看", 50, 40, 7, true, Qualevel.Soft.Properties.Resources.grmd, TM.AddTsItem(11, newsty), null);
+                tableLayoutPanel5.Controls.Add(TM.AddItem(Qualevel.Soft.Properties.Resources.grtool, items), 0, 0);
 
                 //添加viw表
                 TableLayoutPanel tb = fu.AddTable();
@@ -1012,9 +997,9 @@ namespace Qualevel.Soft
             {
                 //操作菜单
                 tableLayoutPanel5.Controls.Clear();
-                ToolStripItem[] aa = new ToolStripItem[1];
-                aa[0] = TM.AddTsButton("", "录入友情链接", 40, 40, 7, Qualevel.Soft.Properties.Resources.grlr, add);
-                tableLayoutPanel5.Controls.Add(TM.AddItem(Qualevel.Soft.Properties.Resources.grtool, aa), 0, 0);
+                ToolStripItem[] items = new ToolStripItem[1];
+                items[0] = TM.AddTsButton("", "录入友情链接", 40, 40, 7, Qualevel.Soft.Properties.Resources.grlr, add);
+                tableLayoutPanel5.Controls.Add(TM.AddItem(Qualevel.Soft.Properties.Resources.grtool, items), 0, 0);
 
                 //添加viw表
                 TableLayoutPanel tb = fu.AddTable();
@@ -1061,9 +1046,9 @@ namespace Qualevel.Soft
             {
                 //操作菜单
                 tableLayoutPanel5.Controls.Clear();           
-                ToolStripItem[] aa = new ToolStripItem[1];
-                aa[0] = TM.AddTsButton("", "录入招聘", 40, 40, 7, Qualevel.Soft.Properties.Resources.grlr, add);
-                tableLayoutPanel5.Controls.Add(TM.AddItem(Qualevel.Soft.Properties.Resources.grtool, aa), 0, 0);
+                ToolStripItem[] items = new ToolStripItem[1];
+                items[0] = TM.AddTsButton("", "录入招聘", 40, 40, 7, Qualevel.Soft.Properties.Resources.grlr, add);
+                tableLayoutPanel5.Controls.Add(TM.AddItem(Qualevel.Soft.Properties.Resources.grtool, items), 0, 0);
 
                 //添加viw表
                 TableLayoutPanel tb = fu.AddTable();
