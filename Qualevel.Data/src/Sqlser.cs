@@ -405,8 +405,7 @@ namespace Qualevel.Data
                         rownewline = nametable.NewRow();
                         XmlDocument doc = new XmlDocument();
                         doc.LoadXml(tnode.OuterXml.Trim());
-                        XmlNodeList xx = doc.GetElementsByTagName("String");
-                        foreach (XmlNode node in xx)
+                        foreach (XmlNode node in doc.GetElementsByTagName("String"))
                         {
                             if (!Utils.isNull(Utils.Decrypt(node.InnerText)))
                             {
@@ -453,8 +452,7 @@ namespace Qualevel.Data
                             rownewline = nametable.NewRow();
                             XmlDocument doc = new XmlDocument();
                             doc.LoadXml(tnode.OuterXml.Trim());
-                            XmlNodeList xx = doc.GetElementsByTagName("String");
-                            foreach (XmlNode node in xx)
+                            foreach (XmlNode node in doc.GetElementsByTagName("String"))
                             {
                                 if (!Utils.isNull(Utils.Decrypt(node.InnerText)))
                                 {
@@ -494,8 +492,7 @@ namespace Qualevel.Data
                         rownewline = nametable.NewRow();
                         XmlDocument doc = new XmlDocument();
                         doc.LoadXml(tnode.OuterXml.Trim());
-                        XmlNodeList xx = doc.GetElementsByTagName("String");
-                        foreach (XmlNode node in xx)
+                        foreach (XmlNode node in doc.GetElementsByTagName("String"))
                         {
                             if (!Utils.isNull(Utils.Decrypt(node.InnerText)))
                             {
@@ -532,8 +529,7 @@ namespace Qualevel.Data
                         rownewline = nametable.NewRow();
                         XmlDocument doc = new XmlDocument();
                         doc.LoadXml(tnode.OuterXml.Trim());
-                        XmlNodeList xx = doc.GetElementsByTagName("String");
-                        foreach (XmlNode node in xx)
+                        foreach (XmlNode node in doc.GetElementsByTagName("String"))
                         {
                             if (!Utils.isNull(Utils.Decrypt(node.InnerText)))
                             {
@@ -630,8 +626,7 @@ namespace Qualevel.Data
                 {
                     XmlDocument doc = new XmlDocument();
                     doc.LoadXml(xn.OuterXml.Trim());
-                    XmlNodeList xx = doc.GetElementsByTagName("String");
-                    foreach (XmlNode node in xx)
+                    foreach (XmlNode node in doc.GetElementsByTagName("String"))
                     {
                         if (node.Attributes["name"].Value == strname && node.InnerText == checkstr)
                         {
@@ -681,8 +676,7 @@ namespace Qualevel.Data
                 bool nameb = false;
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(node.OuterXml.Trim());
-                XmlNodeList xx = doc.GetElementsByTagName("String");
-                foreach (XmlNode xnode in xx)
+                foreach (XmlNode xnode in doc.GetElementsByTagName("String"))
                 {
                     if (xnode.Attributes["name"].Value == strname && xnode.InnerText == checkstr)
                     {
@@ -704,8 +698,7 @@ namespace Qualevel.Data
             DataTable nametable = new DataTable("Names");
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(node.OuterXml.Trim());
-            XmlNodeList xx = doc.GetElementsByTagName("String");
-            foreach (XmlNode xnode in xx)
+            foreach (XmlNode xnode in doc.GetElementsByTagName("String"))
             {
                 DataColumn column = new DataColumn();
                 column.DataType = System.Type.GetType("System.String");//指定获取字符串类型的列    
