@@ -111,26 +111,84 @@ namespace Qualevel.Tests
 
         /// <summary>
         /// 搜索出售住房: a house search typed into the main window's search panel (text with a
-        /// quote, an area range) lists exactly the houses that match, on a small cache.
+        /// quote, an area range) lists exactly the houses that match, on a small cache; the
+        /// status picked in 状态 (停售 for sale, 已租 in 商业出租) and the owner's phone of
+        /// 住房出租 narrow the list too.
         /// </summary>
         [Fact]
         public void HouseSearchListsTheMatchingHouses()
         {
-            WorkUi.Module(app, "住房出售");
             DataTable houses = Schema("houser");
             Row(houses, "id", 9001, "house_thisno", "HP-1", "house_address", "琥珀湾'A座", "house_area", 90m);
             Row(houses, "id", 9002, "house_thisno", "HP-2", "house_address", "琥珀湾'A座", "house_area", 130m);
             Row(houses, "id", 9003, "house_thisno", "HP-3", "house_address", "琥珀湾B座", "house_area", 95m);
             Row(houses, "id", 9004, "house_thisno", "HP-4", "house_address", "琥珀湾'A座", "house_area", 85m, "house_type", 1);
-            using (new SmallCache(houses))
+            Row(houses, "id", 9005, "house_thisno", "HP-5", "house_type", 3, "house_tel", "13955550005");
+            Row(houses, "id", 9006, "house_thisno", "HP-6", "house_type", 3, "house_tel", "13955550006");
+            DataTable shops = Schema("retail");
+            Row(shops, "id", 9007, "retail_thisno", "HP-7", "retail_type", 3);
+            Row(shops, "id", 9008, "retail_thisno", "HP-8", "retail_type", 5);
+            using (WorkUi.Grant(app, "housus", 1, "houhas", 1))
+            using (new SmallCache(houses, shops))
             {
+                WorkUi.Module(app, "住房出售");
                 Forms.Call(app.Main, "seachfrm", null, EventArgs.Empty);
                 Box("楼盘:").Text = "湾'A";
                 Box("面积:").Text = "80";
                 Box("面积:", 3).Text = "100";
                 Forms.Call(app.Main, "zhixing", null, EventArgs.Empty);
                 Assert.Equal(new[] { "HP-1" }, Listed("HP-"));
+
+                Forms.Call(app.Main, "seachfrm", null, EventArgs.Empty);
+                Box("楼盘:").Text = "湾'A";
+                State("1");
+                Forms.Call(app.Main, "zhixing", null, EventArgs.Empty);
+                Assert.Equal(new[] { "HP-4" }, Listed("HP-"));
+
+                WorkUi.Module(app, "住房出租");
+                Forms.Call(app.Main, "seachfrm", null, EventArgs.Empty);
+                Box("电话:").Text = "13955550006";
+                Forms.Call(app.Main, "zhixing", null, EventArgs.Empty);
+                Assert.Equal(new[] { "HP-6" }, Listed("HP-"));
+
+                WorkUi.Module(app, "商业出租");
+                Forms.Call(app.Main, "seachfrm", null, EventArgs.Empty);
+                State("5");
+                Forms.Call(app.Main, "zhixing", null, EventArgs.Empty);
+                Assert.Equal(new[] { "HP-8" }, Listed("HP-"));
             }
+        }
+
+        /// <summary>
+        /// 栋号管理: on page 2 of the builds, a build's 在售房源 count opens that build's houses
+        /// from page 1.
+        /// </summary>
+        [Fact]
+        public void BuildHouseCountOpensItsHousesFromPageOne()
+        {
+            DataTable builds = Schema("builds");
+            for (int id = 9301; id <= 9321; id++)
+                Row(builds, "id", id, "build_name", "B" + id);
+            DataTable houses = Schema("houser");
+            Row(houses, "id", 9331, "house_thisno", "HB-1", "house_buid", 9301);
+            using (new SmallCache(builds, houses))
+            {
+                WorkUi.Module(app, "栋号管理");
+                Forms.Call(app.Main, "execution", 2);
+                Label count = WorkUi.All(app.Main.tableLayoutPanel1).OfType<Label>().Single(l => l.Name == "9301" && l.Text == "1");
+                Forms.Click(app.Main, "buinho", count);
+                Assert.Equal(new[] { "HB-1" }, Listed("HB-"));
+            }
+        }
+
+        /// <summary>A click on the search panel's 状态 box, then a pick from the list it opens.</summary>
+        void State(string value)
+        {
+            TextBox box = Box("状态:");
+            Forms.Call(box, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            ComboBox list = box.Controls.OfType<ComboBox>().Last();
+            list.SelectedIndex = Enumerable.Range(0, list.Items.Count).First(i => ((Qualevel.MyForm.ComValue)list.Items[i]).selectValue == value);
+            Forms.Call(list, "OnSelectionChangeCommitted", EventArgs.Empty);
         }
 
         /// <summary>

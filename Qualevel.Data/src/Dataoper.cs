@@ -35,9 +35,10 @@ namespace Qualevel.Data
                 Order = Struser.orders;
                 if (types == 1)
                 {
-                    // A search appends Strtext.seastr after the type condition. If seastr is
-                    // empty, only the type condition applies.
-                    SelectStr = "[house_type]=0 " + Strtext.seastr;
+                    // A search lists the status picked in its 状态 box (Utils.states, the type code:
+                    // 0 unless picked in modules 1 and 3, 3 in 2 and 4) and appends Strtext.seastr.
+                    // If seastr is empty, only the type condition applies.
+                    SelectStr = "[house_type]=" + Utils.states + " " + Strtext.seastr;
                 }
                 else if (types == 2)
                 {
@@ -97,7 +98,7 @@ namespace Qualevel.Data
                 Order = Struser.orders;
                 if (types == 1)
                 {
-                    SelectStr = "[house_type]=3 " + Strtext.seastr;
+                    SelectStr = "[house_type]=" + Utils.states + " " + Strtext.seastr;
                 }
                 else if (types == 2)
                 {
@@ -154,7 +155,7 @@ namespace Qualevel.Data
                 Order = Struser.orders;
                 if (types == 1)
                 {
-                    SelectStr = "[retail_type]=0 " + Strtext.seastr;
+                    SelectStr = "[retail_type]=" + Utils.states + " " + Strtext.seastr;
                 }
                 else if (types == 2)
                 {
@@ -212,7 +213,7 @@ namespace Qualevel.Data
                 Order = Struser.orders;
                 if (types == 1)
                 {
-                    SelectStr = "[retail_type]=3 " + Strtext.seastr;
+                    SelectStr = "[retail_type]=" + Utils.states + " " + Strtext.seastr;
                 }
                 else if (types == 2)
                 {
@@ -749,7 +750,7 @@ namespace Qualevel.Data
             {
                 if (types == 1)
                 {
-                    SelectStr = "[house_type]=0 " + Strtext.seastr;
+                    SelectStr = "[house_type]=" + Utils.states + " " + Strtext.seastr;
                 }
                 else if (types == 2)
                 {
@@ -805,7 +806,7 @@ namespace Qualevel.Data
             {
                 if (types == 1)
                 {
-                    SelectStr = "[house_type]=3 " + Strtext.seastr;
+                    SelectStr = "[house_type]=" + Utils.states + " " + Strtext.seastr;
                 }
                 else if (types == 2)
                 {
@@ -861,7 +862,7 @@ namespace Qualevel.Data
             {
                 if (types == 1)
                 {
-                    SelectStr = "[retail_type]=0 " + Strtext.seastr;
+                    SelectStr = "[retail_type]=" + Utils.states + " " + Strtext.seastr;
                 }
                 else if (types == 2)
                 {
@@ -917,7 +918,7 @@ namespace Qualevel.Data
             {
                 if (types == 1)
                 {
-                    SelectStr = "[retail_type]=3 " + Strtext.seastr;
+                    SelectStr = "[retail_type]=" + Utils.states + " " + Strtext.seastr;
                 }
                 else if (types == 2)
                 {

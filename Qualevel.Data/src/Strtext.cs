@@ -187,9 +187,7 @@ namespace Qualevel.Data
                 {
                     str += likestr(Utils.thisno, "house_thisno");
                     str += likestr(Utils.address, "house_address", "house_pinyin", "house_pinyinabb");
-                    // In module 2 the 电话 box of the owner row is also named detail.
-                    if (Utils.Module == 2) str += likestr(Utils.detail, "house_detail", "house_tel");
-                    else str += likestr(Utils.detail, "house_detail");
+                    str += likestr(Utils.detail, "house_detail");
                     str += likestr(Utils.names, "house_property", "house_contact");
                     str += likestr(Utils.tel, "house_tel");
                     str += rangestr("house_area", Utils.areaa, Utils.areab);

@@ -376,7 +376,7 @@ namespace Qualevel.MyForm
         Mytable.Controls.Add(MyAdd.newlabel("业主:",45,30),4,0);
         Mytable.Controls.Add(MyAdd.AddTextBox("names","",148,24,HorizontalAlignment.Left),5,0);
         Mytable.Controls.Add(MyAdd.newlabel("电话:",45,30),6,0);
-        Mytable.Controls.Add(MyAdd.AddTextBox("detail"  ,"",148,24,HorizontalAlignment.Left),7,0);
+        Mytable.Controls.Add(MyAdd.AddTextBox("tel"  ,"",148,24,HorizontalAlignment.Left),7,0);
       }
       else if(types==9)
       {
@@ -587,7 +587,7 @@ namespace Qualevel.MyForm
         Mytable.Controls.Add(MyAdd.newlabel("电话:",45,30),2,0);
         Mytable.Controls.Add(MyAdd.AddTextBox("tel","",147,24,HorizontalAlignment.Left),3,0);
         Mytable.Controls.Add(MyAdd.newlabel("状态:",45,30),4,0);
-        Mytable.Controls.Add(MyAdd.AddTextBox("states","",148,24,HorizontalAlignment.Left),5,0);
+        Mytable.Controls.Add(MyAdd.AddTextBox("states","",148,24,3,new MouseEventHandler(TextBoxClick)),5,0);
 
         Mytable.Controls.Add(LinkBut("开始搜索","",80,24,30,myevent),6,0);
       }

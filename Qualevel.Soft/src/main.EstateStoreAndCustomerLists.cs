@@ -101,15 +101,15 @@ namespace Qualevel.Soft
         #region 小区看栋
         private void buinho(object sender, EventArgs e)
         {
-            // This switches to module 1 with type 8, then searches using the estate number taken
-            // from the label name.
+            // This switches to module 1 with type 8, then lists the houses of the build whose id
+            // is taken from the label name.
             Utils.Module = 1; //栋号
             Utils.MyTypes = 8; //栋数关键字
             // The label name carries the id that was passed to Czlabel. Utils.Maths takes the
             // number from it.
-            Utils.Twosel = Utils.Maths(((System.Windows.Forms.Label)sender).Name);//记录所在小区
-            // The stored current page is reused rather than starting again at page 1.
-            execution(Utils.Mypage);//执行搜索
+            Utils.Twosel = Utils.Maths(((System.Windows.Forms.Label)sender).Name);//记录所在楼栋
+            // Like Esinho, the houses open at page 1.
+            execution(1);//执行搜索
         }
         #endregion
         #endregion
