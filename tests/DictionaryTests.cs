@@ -48,7 +48,8 @@ namespace Qualevel.Tests
 
         /// <summary>
         /// 路段管理 then 小区管理: a road section in the user's district, then an estate on it
-        /// through addestate, saved with the pinyin initials of its name.
+        /// through addestate, saved with the pinyin initials of its name. A store picked before
+        /// the district changed is not saved with the new district.
         /// </summary>
         [Fact]
         public void EstateIsAddedOnANewRoadSection()
@@ -60,6 +61,11 @@ namespace Qualevel.Tests
                 Forms.Set(sectio, "name", "人民路");
                 Forms.Set(sectio, "address", "人民路1号");
                 Forms.Set(sectio, "sort", "7");
+                Assert.True(DbInsert.Insertfilmer("路段片区", Struser.userinfo.city));
+                WorkUi.Pick(sectio, "filmids", "1");
+                WorkUi.Pick(sectio, "storess", "1");
+                WorkUi.Pick(sectio, "filmids", WorkUi.Id("filmer", "[film_name]='路段片区'").ToString());
+                Assert.Equal(new[] { "所以字段都不能为空、路段排序必须唯一，或者你没有权限添加此模块内容！" }, WorkUi.Save(sectio));
                 WorkUi.Pick(sectio, "filmids", "1");
                 WorkUi.Pick(sectio, "storess", "1");
                 Assert.Equal(new[] { "恭喜！保存路段成功！" }, WorkUi.Save(sectio));

@@ -51,23 +51,5 @@ namespace Qualevel.Soft
         {
             return DbUpdate.updatesectio(name, address, sort, stores, filmid, city, userid, recid);
         }
-
-        /// <summary>
-        /// A new district drops the store, which belongs to the old one, until a store is picked
-        /// again.
-        /// </summary>
-        protected override void MyComboBox(object sender, EventArgs e)
-        {
-            base.MyComboBox(sender, e);
-            if (((ComboBox)sender).Name == "filmer")
-            {
-                stores = 0;
-                foreach (Control box in this.Controls.Find("storess", true))
-                {
-                    box.Controls.Clear();
-                    box.Text = "";
-                }
-            }
-        }
     }
 }

@@ -213,6 +213,13 @@ namespace Qualevel.Soft
             if (((ComboBox)sender).Name == "filmer")
             {
                 filmid = Utils.Maths(((ComboBox)sender).SelectedValue.ToString());
+                // A store of the old district does not carry over to the new one.
+                stores = 0;
+                foreach (Control box in this.Controls.Find("storess", true))
+                {
+                    box.Controls.Clear();
+                    box.Text = "管辖门店";
+                }
             }
             if (((ComboBox)sender).Name == "stores")
             {
