@@ -318,7 +318,7 @@ namespace Qualevel.Tests
 
         /// <summary>
         /// 数据操作: 备份数据 then 还原数据, both answered OK; a row written after the backup is gone
-        /// once the database is restored. (The program then exits; the test keeps the shared
+        /// once the database is restored. A second 备份数据 answered Cancel leaves the backup as it was. (The program then exits; the test keeps the shared
         /// windows open by refusing that one close.)
         /// </summary>
         [Fact]
@@ -329,6 +329,11 @@ namespace Qualevel.Tests
                 WorkUi.Module(app, "数据操作");
                 Assert.Equal(new[] { "备份数据需要较长时间,请在再次弹出提示时再进行下一步操作！确定备份吗?", "备份成功!" },
                              WorkUi.Confirm(() => Forms.Call(app.Main, "Backup", null, EventArgs.Empty)));
+                string bak = Utils.SoftPath + "\\Users\\All Users\\1.bak";
+                long size = new System.IO.FileInfo(bak).Length;
+                Assert.Equal(new[] { "备份数据需要较长时间,请在再次弹出提示时再进行下一步操作！确定备份吗?" },
+                             Dialogs.Capture(() => Forms.Call(app.Main, "Backup", null, EventArgs.Empty)));
+                Assert.Equal(size, new System.IO.FileInfo(bak).Length);
                 WorkUi.Sql("insert into [q_blackl] ([blackl_name],[blackl_tel]) values ('备份后','13900000341')");
                 Assert.Equal("1", WorkUi.Sql("select count(*) from [q_blackl] where [blackl_tel]='13900000341'"));
 

@@ -178,9 +178,9 @@ namespace Qualevel.MyForm
         public static void DbBackup()
         {
             string path = Utils.SoftPath + "\\Users\\All Users\\1.bak";
-            System.IO.File.WriteAllText(path, "");
             if (MessageBox.Show("备份数据需要较长时间,请在再次弹出提示时再进行下一步操作！确定备份吗?", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
+                System.IO.File.WriteAllText(path, "");
                 try
                 {
                     RegistryKey sysSoftWare = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
