@@ -308,8 +308,7 @@ namespace Qualevel.Soft
             }
             else if ((Utils.Module == 30))
             {
-                // Module 30 opens the same entry form as module 29.
-                addblackl a = new addblackl();
+                addcustom a = new addcustom();
                 this.openForm(a);
             }
             else if ((Utils.Module == 33))
