@@ -107,7 +107,8 @@ namespace Qualevel.Tests
         /// 费用计算 on a house's bar (house.cs): 100㎡ in an estate valued 6000/㎡ by the bank gives
         /// 420000 to lend over 20 years at the configured 4.9%: 2748.67 a month in equal
         /// instalments, 3465 in the first month of equal principal; the fees follow the tax guide
-        /// price 8000 and a holding time under 5 years.
+        /// price 8000 and a holding time under 5 years. The loan calculator's equal-principal
+        /// schedule over 30 years, worked out twice, shows all 360 periods once.
         /// </summary>
         [Fact]
         public void CalculatorShowsLoanAndFeesOfTheListing()
@@ -118,13 +119,30 @@ namespace Qualevel.Tests
             {
                 addhouse form = Office.Modify<modihouse>(app, id);
                 List<string> texts = Office.Texts(Office.Bar(form, "calcul"));
+                house hs = Forms.Field<house>(form, "hs");
+                hs.PenCalc(0);
+                foreach (RadioButton r in house.zhutable.Controls.Find("Modes", true).Concat(house.zhutable.Controls.Find("CalcType", true)).OfType<RadioButton>())
+                    r.Checked = r.Text == "等额本金" || r.Text == "以贷款总额计算";
+                house.zhutable.Controls.Find("loanprice", true)[0].Text = "360000";
+                house.zhutable.Controls.Find("loanlilv", true)[0].Text = "4.9";
+                Control years = house.zhutable.Controls.Find("loanqishus", true)[0];
+                Forms.Click(hs, "TextBoxClick", years);
+                ComboBox list = years.Controls.OfType<ComboBox>().Last();
+                list.SelectedIndex = list.Items.Count - 1;
+                Forms.Call(hs, "MyComboBox", list, EventArgs.Empty);
+                Forms.Click(hs, "jisuanLoan");
+                Forms.Click(hs, "jisuanLoan");
+                Label schedule = Assert.Single(house.zhutable.Controls.Find("debjcalc", true)[0].Controls.OfType<Label>());
                 Forms.Click(form, "retClick");
+                Assert.Contains("　第360期　　", schedule.Text);
+                Assert.True(schedule.Height >= 360 * 12, schedule.Height.ToString());
                 Assert.Contains("可贷房款:420000元", texts);
                 Assert.Contains("商贷等额本息月均还款:2748.67元", texts);
                 Assert.Contains(texts, t => t.StartsWith("　第001期　　3465元\r\n") && t.Contains("　第240期　　"));
                 Assert.Contains("营业税:44000元", texts);
                 Assert.Contains("契税:16000元", texts);
-                Assert.Contains("卖方总计:60680元", texts);
+                Assert.Contains("个人所得税:8000元", texts);
+                Assert.Contains("卖方总计:52680元", texts);
             }
         }
 

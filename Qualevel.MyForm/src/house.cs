@@ -305,8 +305,9 @@ namespace Qualevel.MyForm
         {
             Label myLabel = new Label();
             // The bar is scaled to 320 px: width = sent / (total / 320). With 3200 bytes in total
-            // and 1600 sent, that is 1600 / 10 = 160 px. Each progress event adds another label to
-            // jdtable.
+            // and 1600 sent, that is 1600 / 10 = 160 px. Each progress event replaces the bar of
+            // the one before.
+            while (jdtable.Controls.Count > 0) jdtable.Controls[0].Dispose();
             myLabel.Width = (int)e.BytesSent /((int)e.TotalBytesToSend / 320);
             myLabel.Height = 21;
             myLabel.Margin = new Padding(0);
@@ -757,9 +758,9 @@ namespace Qualevel.MyForm
                         table.Controls.Add(MyAdd.Addlabel("契税:" + Deed + "元", 139, 22), 0, 1);
                         table.Controls.Add(MyAdd.Addlabel("", 139, 22), 1, 1);
                         // The buyer total shows only the deed tax. The seller total adds sales
-                        // tax, fees, the fixed 80 charge and the deed tax.
+                        // tax, fees, the fixed 80 charge and the income tax, as the calculator's does.
                         table.Controls.Add(MyAdd.Addlabel("买方总计:" + Deed + "元", 139, 22), 2, 1);
-                        table.Controls.Add(MyAdd.Addlabel("卖方总计:" + (SalesTax + Fees + Workings + Deed) + "元", 139, 22), 3, 1);
+                        table.Controls.Add(MyAdd.Addlabel("卖方总计:" + (SalesTax + Fees + Workings + Income) + "元", 139, 22), 3, 1);
                         AddTables.Controls.Add(table, 0, 2);
                     }
 
@@ -1178,7 +1179,11 @@ namespace Qualevel.MyForm
                             mystr = mystr + "　第" + buqi(i - 1) + "期　　" + Sums[i] + "元\r\n";
                         }
                     }
-                    ((Panel)MyAdd.ReqCon("debjcalc", zhutable)).Controls.Add(MyAdd.Addlabel(mystr, 250, 2880));
+                    // The schedule replaces the one of an earlier calculation, 12 px a period.
+                    // ReqCon passes over a panel that already holds a schedule, so it is found by name.
+                    Panel debjcalc = (Panel)zhutable.Controls.Find("debjcalc", true)[0];
+                    while (debjcalc.Controls.Count > 0) debjcalc.Controls[0].Dispose();
+                    debjcalc.Controls.Add(MyAdd.Addlabel(mystr, 250, (Sums.Length - 2) * 12));
                 }
                 else
                 {
