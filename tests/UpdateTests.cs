@@ -85,6 +85,28 @@ namespace Qualevel.Tests
             }
         }
 
+        /// <summary>
+        /// A file the site does not have leaves its version unfinished: nothing is installed and
+        /// the edition stays; without Version.txt the run ends the same way.
+        /// </summary>
+        [Fact]
+        public void AFailedDownloadIsNeitherMarkedCompleteNorInstalled()
+        {
+            using (UpdateSite site = new UpdateSite())
+            {
+                site.Files["Version.txt"] = "2.0.0.0,2.0.0.1";
+                site.Files["2.0.0.1/catalog.txt"] = "uptest-f.txt,uptest-g.txt";
+                site.Files["2.0.0.1/uptest-f.txt"] = "f";
+                Assert.DoesNotContain(UpdateSite.Ready, site.Run("2.0.0.0", "uptest-f.txt", "uptest-g.txt"));
+                Assert.False(File.Exists(Path.Combine(soft, "uptest-f.txt")));
+                Assert.DoesNotContain("下载完成", File.ReadAllText(Path.Combine(soft, @"update\2.0.0.1\catalog.txt")));
+                Assert.Equal("2.0.0.0", UpdateSite.Edition);
+                Assert.Equal(0, site.Restarts);
+            }
+            using (UpdateSite site = new UpdateSite())
+                Assert.DoesNotContain(UpdateSite.Ready, site.Run("2.0.0.0"));
+        }
+
         [Fact]
         public void AtTheLatestEditionNothingIsAskedOrApplied()
         {

@@ -86,7 +86,11 @@ namespace Update
         {
 			string fromPath = TargetSite + @"Version.txt";
 			string downPath = SoftPath + @"\update\Version.txt";
-			softdown(fromPath, downPath);
+			if (!softdown(fromPath, downPath))
+			{
+				Application.Exit();
+				return;
+			}
 			Version = SplitString(File.ReadAllText(downPath), ",");//所有版本
 			Curlen = GetInArrayID(edition, Version);//用户当前版本所在版本数组中的位置
 			FileRepeat();
@@ -112,9 +116,8 @@ namespace Update
 						loadFiles(File.ReadAllText(downPath), Version[i]);
 						//检查缺失文件
 					}
-					else
+					else if (softdown(fromPath, downPath))
 					{//重新下载
-						softdown(fromPath, downPath);
 						loadFiles(File.ReadAllText(downPath), Version[i]);
 					}
 				}
@@ -122,8 +125,10 @@ namespace Update
 				{
 					Directory.CreateDirectory(SoftPath + @"\update\" + Version[i]);
 					//开始下载
-					softdown(fromPath, downPath);
-					loadFiles(File.ReadAllText(downPath), Version[i]);
+					if (softdown(fromPath, downPath))
+					{
+						loadFiles(File.ReadAllText(downPath), Version[i]);
+					}
 				}
 			}
 			//文件更新完毕
@@ -418,46 +423,57 @@ namespace Update
 						{
 							continue;
 						}
-						softdown(fromPath, downPath);
+						if (!softdown(fromPath, downPath))
+						{//未下载完成的版本不标记完成
+							return;
+						}
 					}
 					File.AppendAllText(SoftPath + @"\update\" + verspath + @"\catalog.txt", @",下载完成");
 				}
 			}
 		}
-		//http下载程序
-		private void softdown(string fromPath, string downPath)
+		//http下载程序，失败时删除不完整的文件并返回false
+		private bool softdown(string fromPath, string downPath)
 		{
 			try
 			{
 				HttpWebRequest Myrq = (HttpWebRequest)WebRequest.Create(new Uri(fromPath, UriKind.Absolute));
 				Myrq.Credentials = CredentialCache.DefaultCredentials;
-				HttpWebResponse myrp = (HttpWebResponse)Myrq.GetResponse();
-				Stream st = null;
-				//下载文件
-				st = myrp.GetResponseStream();
-				int byteSize;
-				byteSize = int.Parse(myrp.ContentLength.ToString());
-				if (byteSize <= 0)
+				using (HttpWebResponse myrp = (HttpWebResponse)Myrq.GetResponse())
+				using (Stream st = myrp.GetResponseStream())
 				{
-					byteSize = 4096;
+					//下载文件
+					int byteSize;
+					byteSize = int.Parse(myrp.ContentLength.ToString());
+					if (byteSize <= 0)
+					{
+						byteSize = 4096;
+					}
+					byte[] bytes = new byte[byteSize];
+					using (FileStream fs = File.Open(downPath, FileMode.Create, FileAccess.Write))
+					{
+						int downloadSzie = st.Read(bytes, 0, byteSize);
+						long totalDownloadSize = downloadSzie;
+						while (downloadSzie > 0)
+						{
+							fs.Write(bytes, 0, downloadSzie);
+							downloadSzie = st.Read(bytes, 0, byteSize);
+							totalDownloadSize += downloadSzie;
+						}
+					}
 				}
-				byte[] bytes = new byte[byteSize];
-				FileStream fs = File.Open(downPath, FileMode.Create, FileAccess.Write);
-				int downloadSzie = st.Read(bytes, 0, byteSize);
-				long totalDownloadSize = downloadSzie;
-				while (downloadSzie > 0)
-				{
-					fs.Write(bytes, 0, downloadSzie);
-					downloadSzie = st.Read(bytes, 0, byteSize);
-					totalDownloadSize += downloadSzie;
-				}
-				fs.Close();
-				myrp.Close();
+				return true;
 			}
 			catch (WebException error)
 			{//对错误的处理
 				MessageBox.Show(error.Message);
 			}
+			catch (IOException error)
+			{
+				MessageBox.Show(error.Message);
+			}
+			File.Delete(downPath);
+			return false;
 		}
 	}
 
