@@ -316,7 +316,7 @@ namespace Qualevel.Data
         }
 
         /// <summary>
-        /// Runs the insert, then returns the table's highest-id row as the inserted record.
+        /// Runs the insert, then returns the row it made as the inserted record.
         /// </summary>
         public static DataTable ExecuteInsert(string sqlstr, string tablename, DbParameter[] parms)
         {
@@ -330,10 +330,9 @@ namespace Qualevel.Data
                     mcomm.Parameters.Add(parm);
                 mcomm.Connection.Open();
                 mcomm.ExecuteNonQuery();
-                // The newest record is taken as the one with the highest [id]. This holds only
-                // while ids grow with each insert, and another insert landing between the two
-                // statements would be returned instead.
-                SqlDataAdapter sda = new SqlDataAdapter("select top 1 * from [" + (Utils.prefix + tablename).Replace("]", "]]") + "] order by [id] desc", strcon);
+                // @@IDENTITY is the id this connection's insert made, whatever other users
+                // insert meanwhile.
+                SqlDataAdapter sda = new SqlDataAdapter("select top 1 * from [" + (Utils.prefix + tablename).Replace("]", "]]") + "] where [id]=@@IDENTITY", strcon);
                 DataSet ds = new DataSet();
                 sda.Fill(ds);
                 mcomm.Connection.Close();

@@ -8,6 +8,7 @@
 //   text meeting a datetime column (compared, SET, INSERT … VALUES) → 'yyyy-MM-dd HH:mm:ss.fff', as datetimes are kept;
 //   text parameters meeting an int column → numbers ('' is 0);  @names case-insensitive
 //   backup database X to disk=P, restore database X from disk=P, select spid from sysprocesses …, Kill N
+//   @@IDENTITY → the id of the session's last insert
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -80,7 +81,7 @@ static class Exec
 			});
 			o.Done(more, 0, 0);
 		}
-		else Db.Get(s.Database).Run(o, stmt, lits, ps, more);
+		else Db.Get(s.Database).Run(o, stmt, lits, ps, more, s);
 	}
 
 	/// <summary>The value of a @parameter, 'literal' or [name] argument.</summary>
@@ -292,10 +293,11 @@ sealed class Db
 	}
 
 	/// <summary>Translates and runs one statement; writes its result set or DONE (with the count for DML).</summary>
-	public void Run(Tds o, string stmt, List<string> lits, Dictionary<string, object> ps, int more)
+	public void Run(Tds o, string stmt, List<string> lits, Dictionary<string, object> ps, int more, Session s)
 	{
 		lock (this)
 		{
+			stmt = Regex.Replace(stmt, @"@@identity\b", s.Identity.ToString(CultureInfo.InvariantCulture), RegexOptions.IgnoreCase);
 			foreach (Match pm in RxParam.Matches(stmt))
 				if (ps == null || !ps.ContainsKey(pm.Value))
 					throw ps == null ? new SqlError(137, 15, "Must declare the scalar variable \"" + pm.Value + "\".")
@@ -334,6 +336,12 @@ sealed class Db
 						else if (verb == "insert" || verb == "update" || verb == "delete")
 							o.Done(0x10 | more, verb == "insert" ? 0xC3 : verb == "update" ? 0xC5 : 0xC4, r.RecordsAffected);
 						else o.Done(more, 0, 0);
+					}
+					if (verb == "insert")
+					{
+						cmd.CommandText = "select last_insert_rowid()";
+						cmd.Parameters.Clear();
+						s.Identity = (long)cmd.ExecuteScalar();
 					}
 				}
 			}

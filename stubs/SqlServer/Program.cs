@@ -96,6 +96,8 @@ sealed class Session
 {
 	public readonly int Spid;
 	public string Database = "master";
+	/// <summary>@@IDENTITY: the id of the session's last insert.</summary>
+	public long Identity;
 	readonly TcpClient client;
 	readonly NetworkStream stream;
 
