@@ -120,8 +120,7 @@ namespace Qualevel.Sofang
             {
                 if (!Utils.isNull(NewArr[rotnum]))
                 {
-                    // Deduplicated on the encrypted raw href, which matches the "url" value stored
-                    // from Document.Url only when the two strings are identical.
+                    // Deduplicated on the encrypted raw href, the "url" value CopyView stores.
                     if (!Sqlser.InXml("SoText", "url", Utils.Encrypt(NewArr[rotnum])))
                     {
                         // Throws UriFormatException for a relative href. No exception handling is
@@ -251,8 +250,9 @@ namespace Qualevel.Sofang
                         str = str + "<String name=\"leixin\">" + Utils.FilterXml(leix) + "</String>";
                         str = str + "<String name=\"view\">" + nei + "</String>";
                         str = str + "<String name=\"tianjia\">0</String>";
-                        // The dedupe key is the encrypted final document URL.
-                        str = str + "<String name=\"url\">" + Utils.Encrypt(Curweb.Document.Url.ToString()) + "</String>";
+                        // The dedupe key is the encrypted link ViewNav checked and opened (it has
+                        // already stepped rotnum on), whatever address the page ended at.
+                        str = str + "<String name=\"url\">" + Utils.Encrypt(NewArr[rotnum + 1]) + "</String>";
                         Sqlser.AddXml("SoText", str);
                         // Continue with the next link only after this record is stored.
                         ViewNav();

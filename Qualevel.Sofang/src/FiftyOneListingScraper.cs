@@ -221,8 +221,9 @@ namespace Qualevel.Sofang
                 sqlstr += "<String name=\"view\">" + Utils.Encrypt(view) + "</String>";
                 // New records always start with tianjia 0.
                 sqlstr += "<String name=\"tianjia\">" + 0 + "</String>";
-                // The key is the address actually reached, not the link that was checked.
-                sqlstr += "<String name=\"url\">" + Utils.Encrypt(Curweb.Document.Url.ToString()) + "</String>";
+                // The key is the link ViewNav checked and opened (it has already stepped rotnum
+                // on), whatever address the page ended at.
+                sqlstr += "<String name=\"url\">" + Utils.Encrypt(urlstr() + NewArr[rotnum + 1].ToLower()) + "</String>";
                 Sqlser.AddXml("SoText", sqlstr);
                 #endregion
 

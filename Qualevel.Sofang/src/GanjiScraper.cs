@@ -277,8 +277,9 @@ namespace Qualevel.Sofang
                         str = str + "<String name=\"leixin\">" + Utils.FilterXml(leix) + "</String>";
                         str = str + "<String name=\"view\">" + nei + "</String>";
                         str = str + "<String name=\"tianjia\">0</String>";
-                        // The encrypted final document URL is stored for later duplicate checks.
-                        str = str + "<String name=\"url\">" + Utils.Encrypt(Curweb.Document.Url.ToString()) + "</String>";
+                        // The encrypted link ViewNav checked and opened (it has already stepped
+                        // rotnum on) is stored for later duplicate checks.
+                        str = str + "<String name=\"url\">" + Utils.Encrypt(urlstr() + NewArr[rotnum + 1].ToLower()) + "</String>";
                         Sqlser.AddXml("SoText", str);
                         ViewNav();
                     }

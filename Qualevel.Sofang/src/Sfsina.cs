@@ -236,9 +236,9 @@ namespace Qualevel.Sofang
                 sqlstr += "<String name=\"view\">" + Utils.Encrypt(view) + "</String>";
                 // A new record is always stored with tianjia set to 0.
                 sqlstr += "<String name=\"tianjia\">" + 0 + "</String>";
-                // The stored key comes from the address the browser actually reached, which can
-                // differ from the link that was checked.
-                sqlstr += "<String name=\"url\">" + Utils.Encrypt(Curweb.Document.Url.ToString()) + "</String>";
+                // The stored key is the link ViewNav checked and opened (it has already stepped
+                // rotnum on), whatever address the page ended at.
+                sqlstr += "<String name=\"url\">" + Utils.Encrypt(urlstr() + NewArr[rotnum + 1].ToLower()) + "</String>";
                 Sqlser.AddXml("SoText", sqlstr);
                 #endregion
 

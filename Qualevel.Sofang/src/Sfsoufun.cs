@@ -162,7 +162,7 @@ namespace Qualevel.Sofang
                 strxml += "<String name=\"leixin\">" + leixin + "</String>";
                 strxml += "<String name=\"view\">" + Qualevel.Common.Utils.Encrypt(view) + "</String>";
                 strxml += "<String name=\"tianjia\">0</String>";
-                strxml += "<String name=\"url\">" + Qualevel.Common.Utils.Encrypt(Curweb.Document.Url.ToString()) + "</String>";
+                strxml += "<String name=\"url\">" + Qualevel.Common.Utils.Encrypt(urlstr() + NewArr[rotnum + 1].ToLower()) + "</String>";
                 Qualevel.Data.Sqlser.AddXml("SoText", strxml);
                 ViewNav();
             }
