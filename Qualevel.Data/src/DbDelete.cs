@@ -339,7 +339,7 @@ namespace Qualevel.Data
 				Delrow(Strtext.listing,artid);
 				return true;
 			}
-			else if(Utils.Module==32)//销售管理
+			else if(Utils.Module==32)//楼盘收藏夹
 			{
 				Delrow(Strtext.listing,artid);
 				return true;
