@@ -1179,11 +1179,14 @@ namespace Qualevel.MyForm
                             mystr = mystr + "　第" + buqi(i - 1) + "期　　" + Sums[i] + "元\r\n";
                         }
                     }
-                    // The schedule replaces the one of an earlier calculation, 12 px a period.
-                    // ReqCon passes over a panel that already holds a schedule, so it is found by name.
+                    // The schedule replaces the one of an earlier calculation, one text line a
+                    // period. ReqCon passes over a panel that already holds a schedule, so it is
+                    // found by name.
                     Panel debjcalc = (Panel)zhutable.Controls.Find("debjcalc", true)[0];
                     while (debjcalc.Controls.Count > 0) debjcalc.Controls[0].Dispose();
-                    debjcalc.Controls.Add(MyAdd.Addlabel(mystr, 250, (Sums.Length - 2) * 12));
+                    Label schedule = MyAdd.Addlabel(mystr, 250, 0);
+                    schedule.Height = schedule.GetPreferredSize(new Size(250, 0)).Height;
+                    debjcalc.Controls.Add(schedule);
                 }
                 else
                 {
