@@ -49,7 +49,8 @@ namespace Qualevel.Tests
         /// <summary>
         /// 路段管理 then 小区管理: a road section in the user's district, then an estate on it
         /// through addestate, saved with the pinyin initials of its name. A store picked before
-        /// the district changed is not saved with the new district.
+        /// the district changed is not saved with the new district; Enter in the form is answered
+        /// by its 保存 button.
         /// </summary>
         [Fact]
         public void EstateIsAddedOnANewRoadSection()
@@ -61,6 +62,7 @@ namespace Qualevel.Tests
                 Forms.Set(sectio, "name", "人民路");
                 Forms.Set(sectio, "address", "人民路1号");
                 Forms.Set(sectio, "sort", "7");
+                Assert.True((bool)Forms.Call(sectio, "ProcessDialogKey", System.Windows.Forms.Keys.Enter));
                 Assert.True(DbInsert.Insertfilmer("路段片区", Struser.userinfo.city));
                 WorkUi.Pick(sectio, "filmids", "1");
                 WorkUi.Pick(sectio, "storess", "1");

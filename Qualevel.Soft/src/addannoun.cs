@@ -132,7 +132,7 @@ namespace Qualevel.Soft
                 tb.ColumnCount = 4;
                 tb.Height = 30;
                 tb.Controls.Add(MyAdd.Addlabel("", 325, 30), 0, 0);
-                tb.Controls.Add(MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick), 1, 0);
+                tb.Controls.Add((Control)this.AcceptButton, 1, 0);
                 tb.Controls.Add(MyAdd.Addlabel("", 75, 30), 2, 0);
                 tb.Controls.Add(MyAdd.Addbutton("ret", "取消", 50, 25, 3, retClick), 3, 0);
             }

@@ -145,7 +145,7 @@ namespace Qualevel.Soft
                 panel.ColumnCount = 4;
                 panel.Height = 30;
                 panel.Controls.Add(MyAdd.Addlabel("", 300, 30), 0, 0);
-                panel.Controls.Add(MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick), 1, 0);
+                panel.Controls.Add((Control)this.AcceptButton, 1, 0);
                 panel.Controls.Add(MyAdd.Addlabel("", 75, 30), 2, 0);
                 panel.Controls.Add(MyAdd.Addbutton("ret", "返回", 50, 25, 3, retClick), 3, 0);
             }

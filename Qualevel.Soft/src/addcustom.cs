@@ -92,7 +92,7 @@ namespace Qualevel.Soft
                 this.retClick(sender, e);
                 return;
             }
-            Lay(this, this.tableLayoutPanel1, this.AddTable, this.Rows, new MouseEventHandler(this.subClick));
+            Lay(this, this.tableLayoutPanel1, this.AddTable, this.Rows);
         }
 
         /// <summary>
@@ -133,11 +133,10 @@ namespace Qualevel.Soft
         /// <summary>
         /// Puts the title row AddTable(0) and then the given rows into the outer panel, one row
         /// style per row with its own height as weight, and sizes the panel to their sum. The
-        /// accept button is 保存, wired to the form's save handler.
+        /// accept button is the 保存 of the button row.
         /// </summary>
-        internal static void Lay(Form form, TableLayoutPanel outer, Func<int, TableLayoutPanel> build, int[] rows, MouseEventHandler save)
+        internal static void Lay(Form form, TableLayoutPanel outer, Func<int, TableLayoutPanel> build, int[] rows)
         {
-            form.AcceptButton = new AddControl().Addbutton("sub", "保存", 50, 0x19, 3, save);
             outer.Controls.Add(build(0), 0, 0);
             int row = 1;
             int height = 0x23;
@@ -153,6 +152,7 @@ namespace Qualevel.Soft
             }
             outer.RowCount = row;
             outer.Size = new Size(0x317, height);
+            form.AcceptButton = (IButtonControl)outer.Controls.Find("sub", true)[0];
         }
 
         /// <summary>

@@ -29,6 +29,7 @@ namespace Qualevel.Soft
 			Controls["jdtable"].Visible = false;
 			Controls["tableLayoutPanel3"].Controls["button2"].Visible = false;
 			Controls["tableLayoutPanel3"].Controls["button3"].Visible = false;
+			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, new MouseEventHandler(this.subClick));
 			TableLayoutPanel title = AddTable(0);
 			title.Controls[0].Text = "楼盘录入";
 			tableLayoutPanel1.Controls.Add(title, 0, 0);

@@ -362,7 +362,7 @@ namespace Qualevel.Soft
 			{
 				p.ColumnCount = 4;
 				p.Controls.Add(MyAdd.Addlabel("", 275, 30), 0, 0);
-				p.Controls.Add(MyAdd.Addbutton("sub", "保存", 50, 25, 3, new MouseEventHandler(this.subClick)), 1, 0);
+				p.Controls.Add((Control)this.AcceptButton, 1, 0);
 				p.Controls.Add(MyAdd.Addlabel("", 75, 30), 2, 0);
 				p.Controls.Add(MyAdd.Addbutton("ret", "取消", 50, 25, 3, new MouseEventHandler(this.retClick)), 3, 0);
 			}

@@ -72,7 +72,7 @@ namespace Qualevel.Soft
             panel.ColumnCount = 4;
             panel.Height = 30;
             panel.Controls.Add(this.MyAdd.Addlabel("", 300, 30), 0, 0);
-            panel.Controls.Add(this.MyAdd.Addbutton("sub", "保存", 50, 0x19, 3, new MouseEventHandler(this.subClick)), 1, 0);
+            panel.Controls.Add((Control)this.AcceptButton, 1, 0);
             panel.Controls.Add(this.MyAdd.Addlabel("", 0x4b, 30), 2, 0);
             panel.Controls.Add(this.MyAdd.Addbutton("ret", "返回", 50, 0x19, 3, new MouseEventHandler(this.retClick)), 3, 0);
             return panel;

@@ -161,8 +161,6 @@ namespace Qualevel.Soft
         /// </summary>
         private void Form_Load(object sender, EventArgs e)
         {
-            // Assigning the button to AcceptButton makes the Enter key activate it.
-            base.AcceptButton = this.MyAdd.Addbutton("sub", "保存", 50, 0x19, 3, new MouseEventHandler(this.subClick));
             base.Controls.Add(this.MyAdd.Addtable("权限设置录入", 0x305, 0x23));
             this.tableLayoutPanel1.Controls.Add(this.MyAdd.Addtable("权限名称:", 30), 0, 0);
             // Every block gets the same four handlers. RadClick and MyComboBox tell controls apart
@@ -331,6 +329,9 @@ namespace Qualevel.Soft
             // at y = 35, so with k = 3509 the strip lands at y = 3543.
             this.tableLayoutPanel2.Location = new Point(3, k + 0x22);
             this.tableLayoutPanel2.Controls.Add(this.fu.AddTable(0x23, new EventHandler(this.RadClick), new EventHandler(this.MyComboBox), new MouseEventHandler(this.subClick), new MouseEventHandler(this.retClick)), 0, 0);
+            // The strip's 保存 (the first of its two "sub" buttons) is the form's accept button, so
+            // the Enter key activates it.
+            base.AcceptButton = (IButtonControl)this.tableLayoutPanel2.Controls.Find("sub", true)[0];
         }
 
         private void RadClick(object sender, EventArgs e)

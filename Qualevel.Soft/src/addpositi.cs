@@ -77,8 +77,7 @@ namespace Qualevel.Soft
         /// </summary>
         private void Form_Load(object sender, EventArgs e)
 		{
-            // This button is never added to the layout. It only serves as the form's accept
-            // button.
+            // The form's accept button, placed as 保存 in the button row.
             AcceptButton=MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(subClick));
             this.tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
             // x counts rows and n sums their heights: 35+35+35+120+30 = 255, so the outer panel
@@ -153,7 +152,7 @@ namespace Qualevel.Soft
                 layoutPanel2.Height = 30;
                 
                 layoutPanel2.Controls.Add(MyAdd.Addlabel("",300,30),0,0);
-                layoutPanel2.Controls.Add(MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(subClick)),1,0);
+                layoutPanel2.Controls.Add((Control)this.AcceptButton,1,0);
                 layoutPanel2.Controls.Add(MyAdd.Addlabel("",75,30),2,0);
                 layoutPanel2.Controls.Add(MyAdd.Addbutton("ret","返回",50,25,3,new MouseEventHandler(retClick)),3,0);
             }

@@ -161,7 +161,7 @@ namespace Qualevel.Soft
                 temp.ColumnCount = 4;
                 temp.Height = 30;
                 temp.Controls.Add(MyAdd.Addlabel("", 275, 30), 0, 0);
-                temp.Controls.Add(MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick), 1, 0);
+                temp.Controls.Add((Control)this.AcceptButton, 1, 0);
                 temp.Controls.Add(MyAdd.Addlabel("", 75, 30), 2, 0);
                 temp.Controls.Add(MyAdd.Addbutton("ret", "取消", 50, 25, 3, retClick), 3, 0);
             }

@@ -176,7 +176,7 @@ namespace Qualevel.Soft
                 Mytable.ColumnCount = 4;
                 Mytable.CellBorderStyle = TableLayoutPanelCellBorderStyle.None;
                 Mytable.Controls.Add(MyAdd.Addlabel("", 275, 30), 0, 0);
-                Mytable.Controls.Add(MyAdd.Addbutton("sub", "保存", 50, 25, 3, new MouseEventHandler(subClick)), 1, 0);
+                Mytable.Controls.Add((Control)this.AcceptButton, 1, 0);
                 Mytable.Controls.Add(MyAdd.Addlabel("", 75, 30), 2, 0);
                 Mytable.Controls.Add(MyAdd.Addbutton("ret", "取消", 50, 25, 3, new MouseEventHandler(retClick)), 3, 0); 
             }

@@ -33,7 +33,7 @@ namespace Qualevel.Soft
 
         private void Form_Load(object sender, EventArgs e)
         {
-            addcustom.Lay(this, this.tableLayoutPanel1, this.AddTable, new int[] { 1, 2, 3, 4, 5, 6, 7 }, new MouseEventHandler(this.subClick));
+            addcustom.Lay(this, this.tableLayoutPanel1, this.AddTable, new int[] { 1, 2, 3, 4, 5, 6, 7 });
         }
 
         private TableLayoutPanel AddTable(int types)

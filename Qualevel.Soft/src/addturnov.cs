@@ -107,7 +107,7 @@ namespace Qualevel.Soft
                 this.retClick(sender, e);
                 return;
             }
-            addcustom.Lay(this, this.tableLayoutPanel1, this.AddTable, this.Rows, new MouseEventHandler(this.subClick));
+            addcustom.Lay(this, this.tableLayoutPanel1, this.AddTable, this.Rows);
         }
 
         /// <summary>

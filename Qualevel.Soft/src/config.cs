@@ -162,9 +162,8 @@ namespace Qualevel.Soft
 			 gjjinters=Utils.strtoble(myrow["site_gjjinters"].ToString()); 
 			 gjjinterw=Utils.strtoble(myrow["site_gjjinterw"].ToString()); 
             
-			// Pressing Enter is routed to this button, which calls the same subClick as the Save
-			// button in the last row.
-			this.AcceptButton=MyAdd.Addbutton("sub","保存",50,25,3,new System.Windows.Forms.MouseEventHandler(subClick));
+			// Pressing Enter is routed to this button, the Save button placed in the last row.
+			this.AcceptButton=MyAdd.Addbutton("sub","保存",70,25,3,new System.Windows.Forms.MouseEventHandler(subClick));
 			// Height starts at 35 for the title row and grows by each row's fixed height. With 30
 			// rows of 30 and the 120-high introduction row, it ends at 35 + 900 + 120 = 1055.
 			int height=35;
@@ -577,7 +576,7 @@ namespace Qualevel.Soft
 				tables.CellBorderStyle = TableLayoutPanelCellBorderStyle.None; 
 				// An empty 300-wide label in the first column pushes the Save button to the right.
 				tables.Controls.Add(MyAdd.Addlabel("",300,32),0,0);
-				tables.Controls.Add(MyAdd.Addbutton("sub","保存",70,25,3,new System.Windows.Forms.MouseEventHandler(subClick)),1,0);
+				tables.Controls.Add((Control)this.AcceptButton,1,0);
 			}
 
 			return tables;

@@ -213,7 +213,7 @@ namespace Qualevel.Soft
 				mypanell.ColumnCount = 4;
 				mypanell.Height=30;
                 mypanell.Controls.Add(MyAdd.Addlabel("",275,30),0,0);
-                mypanell.Controls.Add(MyAdd.Addbutton("sub","保存",50,25,3,new System.Windows.Forms.MouseEventHandler(this.subClick)),1,0);
+                mypanell.Controls.Add((Control)this.AcceptButton,1,0);
                 mypanell.Controls.Add(MyAdd.Addlabel("",75,30),2,0);
                 mypanell.Controls.Add(MyAdd.Addbutton("ret","取消",50,25,3,new System.Windows.Forms.MouseEventHandler(this.retClick)),3,0);
 			}

@@ -147,7 +147,7 @@ namespace Qualevel.Soft
 				tableLayoutPanel.ColumnCount = 4;
 				tableLayoutPanel.Height = 30;
 				tableLayoutPanel.Controls.Add(MyAdd.Addlabel("", 275, 30), 0, 0);
-				tableLayoutPanel.Controls.Add(MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick), 1, 0);
+				tableLayoutPanel.Controls.Add((Control)this.AcceptButton, 1, 0);
 				tableLayoutPanel.Controls.Add(MyAdd.Addlabel("", 75, 30), 2, 0);
 				tableLayoutPanel.Controls.Add(MyAdd.Addbutton("ret", "取消", 50, 25, 3, retClick), 3, 0);
 			}

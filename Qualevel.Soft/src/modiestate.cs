@@ -618,7 +618,7 @@ namespace Qualevel.Soft
 				table.ColumnCount = 4;
 				table.Height = 30;
 				table.Controls.Add(MyAdd.Addlabel("",275,30), 0,0);
-				table.Controls.Add(MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(subClick)), 1,0);
+				table.Controls.Add((Control)this.AcceptButton, 1,0);
 				table.Controls.Add(MyAdd.Addlabel("", 75,30), 2,0);
 				
 				table.Controls.Add(MyAdd.Addbutton("ret","取消",50,25,3,new MouseEventHandler(this.retClick)), 3,0);

@@ -107,7 +107,7 @@ namespace Qualevel.Soft
 				tb.Controls.Add(MyAdd.Addlabel("", 300, 30), 0, 0);
 				tb.Controls.Add(MyAdd.Addbutton("sub", "已处理", 60, 25, 3, subClick), 1, 0);
 				tb.Controls.Add(MyAdd.Addlabel("", 65, 30), 2, 0);
-				tb.Controls.Add(MyAdd.Addbutton("ret", "返回", 50, 25, 3, retClick), 3, 0);
+				tb.Controls.Add((Control)this.AcceptButton, 3, 0);
 			}
 			return tb;
 		}

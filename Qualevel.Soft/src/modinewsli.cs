@@ -133,7 +133,7 @@ namespace Qualevel.Soft
 					tableLayoutPanelx.ColumnCount=4;
 					tableLayoutPanelx.Height=30;
 					tableLayoutPanelx.Controls.Add(MyAdd.Addlabel("",275,30),0,0);
-					tableLayoutPanelx.Controls.Add(MyAdd.Addbutton("sub","保存",50,25,3,new MouseEventHandler(this.subClick)),1,0);
+					tableLayoutPanelx.Controls.Add((Control)this.AcceptButton,1,0);
 					tableLayoutPanelx.Controls.Add(MyAdd.Addlabel("",75,30),2,0);
 					tableLayoutPanelx.Controls.Add(MyAdd.Addbutton("ret","取消",50,25,3,new MouseEventHandler(this.retClick)),3,0);
 				}

@@ -1085,7 +1085,7 @@ namespace Qualevel.Soft
                 tablePanel.Controls.Add(MyAdd.Addlabel("", 190, 32), 0, 0);
                 // Save runs subClick. Cancel goes straight to retClick and drops every unsaved
                 // change.
-                tablePanel.Controls.Add(MyAdd.Addbutton("sub", "保存", 50, 25, 3, new MouseEventHandler(this.subClick)), 1, 0);
+                tablePanel.Controls.Add((Control)this.AcceptButton, 1, 0);
                 tablePanel.Controls.Add(MyAdd.Addlabel("", 334, 32), 2, 0);
                 tablePanel.Controls.Add(MyAdd.Addbutton("sub", "取消", 50, 25, 3, new MouseEventHandler(this.retClick)), 3, 0);
             }

@@ -132,7 +132,7 @@ namespace Qualevel.Soft
                 MyTable.ColumnCount = 4;
                 MyTable.Height = 30;
                 MyTable.Controls.Add(MyAdd.Addlabel("", 300, 30), 0, 0);
-                MyTable.Controls.Add(MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick), 1, 0);
+                MyTable.Controls.Add((Control)this.AcceptButton, 1, 0);
                 MyTable.Controls.Add(MyAdd.Addlabel("", 75, 30), 2, 0);
                 MyTable.Controls.Add(MyAdd.Addbutton("ret", "返回", 50, 25, 3, retClick), 3, 0);
             }

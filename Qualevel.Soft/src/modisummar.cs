@@ -81,7 +81,7 @@ namespace Qualevel.Soft
                     this.slot = 2;
                 }
             }
-            addcustom.Lay(this, this.tableLayoutPanel1, this.AddTable, new int[] { 1, 2, 3, 4, 5 }, new MouseEventHandler(this.subClick));
+            addcustom.Lay(this, this.tableLayoutPanel1, this.AddTable, new int[] { 1, 2, 3, 4, 5 });
         }
 
         private TextBox Box(string boxname, string text, int height, bool editable)

@@ -98,7 +98,7 @@ namespace Qualevel.Soft
             this.folnumber = int.Parse(dr["taskem_folnumber"].ToString());
             this.folcustompunum = int.Parse(dr["taskem_folcustompunum"].ToString());
 
-            // The accept button is 保存, wired to subClick like the form's own.
+            // The accept button is the 保存 of the button row, wired to subClick.
             this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
             this.Controls.Add(MyAdd.Addtable("全局任务录入", 791, 35));
 
@@ -219,7 +219,7 @@ namespace Qualevel.Soft
                 table.ColumnCount = 4;
                 table.CellBorderStyle = TableLayoutPanelCellBorderStyle.None;
                 table.Controls.Add(MyAdd.Addlabel("", 275, 30), 0, 0);
-                table.Controls.Add(MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick), 1, 0);
+                table.Controls.Add((Control)this.AcceptButton, 1, 0);
                 table.Controls.Add(MyAdd.Addlabel("", 75, 30), 2, 0);
                 table.Controls.Add(MyAdd.Addbutton("ret", "取消", 50, 25, 3, retClick), 3, 0);
             }

@@ -159,7 +159,7 @@ namespace Qualevel.Soft
 			gjjinterw = Utils.strtoble(rsdr["site_gjjinterw"].ToString());
 			
 			//控件初始化
-			AcceptButton=MyAdd.Addbutton("sub","保存",50,25,3,new System.Windows.Forms.MouseEventHandler(subClick));
+			AcceptButton=MyAdd.Addbutton("sub","保存",70,25,3,new System.Windows.Forms.MouseEventHandler(subClick));
 
 
 			// Row 0 is the 35-pixel heading. hig starts at 35 to match it, and each later row adds
@@ -409,7 +409,7 @@ namespace Qualevel.Soft
 		   	tables.Width=770;
 		   	tables.CellBorderStyle=System.Windows.Forms.TableLayoutPanelCellBorderStyle.None;
 		    tables.Controls.Add(MyAdd.Addlabel("",300,32),0,0);
-		    tables.Controls.Add(MyAdd.Addbutton("sub","保存",70,25,3,new System.Windows.Forms.MouseEventHandler(subClick)),1,0);
+		    tables.Controls.Add((Control)this.AcceptButton,1,0);
 		   }
 		  return tables;
 		}

@@ -39,7 +39,7 @@ namespace Qualevel.Soft
 				password = dv["password"].ToString();
 				tel = dv["tel"].ToString();
 			}
-			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 50, 25, 3, subClick);
+			this.AcceptButton = MyAdd.Addbutton("sub", "保存", 70, 25, 3, subClick);
 			tableLayoutPanel1.Controls.Add(AddTable(0), 0, 0);
 			int row = 1;
 			int height = 35;
@@ -99,7 +99,7 @@ namespace Qualevel.Soft
 			{
 				tb.ColumnCount = 2;
 				tb.Controls.Add(MyAdd.Addlabel("", 300, 30), 0, 0);
-				tb.Controls.Add(MyAdd.Addbutton("sub", "保存", 70, 25, 3, subClick), 1, 0);
+				tb.Controls.Add((Control)this.AcceptButton, 1, 0);
 			}
 			return tb;
 		}
