@@ -318,8 +318,9 @@ namespace Qualevel.Tests
 
         /// <summary>
         /// 数据操作: 备份数据 then 还原数据, both answered OK; a row written after the backup is gone
-        /// once the database is restored. A second 备份数据 answered Cancel leaves the backup as it was. (The program then exits; the test keeps the shared
-        /// windows open by refusing that one close.)
+        /// once the database is restored, and a second 备份数据 answered Cancel leaves the backup as
+        /// it was. (The program then exits; the test keeps the shared windows open by refusing
+        /// that one close.)
         /// </summary>
         [Fact]
         public void RestoreReturnsToTheBackup()

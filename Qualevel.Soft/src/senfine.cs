@@ -208,7 +208,7 @@ namespace Qualevel.Soft
         /// The selected ids are kept in fields, not read back from the combo boxes at save time.
         /// They stay 0 until a choice is made, and 0 fails the save check.
         /// </summary>
-        protected virtual void MyComboBox(object sender, EventArgs e)
+        private void MyComboBox(object sender, EventArgs e)
         {
             if (((ComboBox)sender).Name == "filmer")
             {
